@@ -1,0 +1,9 @@
+namespace LantaDor.Data
+{
+    public class DataGraph
+    {
+        public DataGraph()
+        {
+        }
+    }
+}

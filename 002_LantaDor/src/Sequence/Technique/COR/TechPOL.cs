@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+
+namespace LantaDor.Sequence.Technique.COR
+{
+    /// <summary>
+    /// Settings for a single stepped potential scan from InitPotential to FinalPotential after an
+    /// optional delay.
+    /// </summary>
+    [Serializable]
+    public class TechPOL
+    {
+        // 登录用
+        public Technique.BAT.InitialDelay InitialDelay { get; set; }        // Initial Delay
+
+        // 设定用 Parameters
+        public double InitPotential { get; set; }       // Initial Potential /V
+        public Schedule.eRefOption InitOption { get; set; }            // 参照极
+        public double FinalPotential { get; set; }       // Final Potential /V
+        public Schedule.eRefOption FinalOption { get; set; }            // 参照极
+        public double ScanRate { get; set; }        // Scan Rate /(mV/s)
+        public double SamplePeriod { get; set; }    // Sample Period /s
+        public int IRangeIndex { get; set; }
+
+        public static Schedule.SchData ConvertToSchData(TechPOL techPOL)
+        {
+            Schedule.SchData schData = new Schedule.SchData();
+            schData.Mode = Schedule.eSchMode.Potentiostat;
+            schData.SchStepList = new List<Schedule.SchStep>();
+            Schedule.SchStep schStep;
+            Schedule.CutOffConds cutOffCond;
+            int stepIndex = 1;
+            if (techPOL.InitialDelay.Enable)
+            {
+                // 初回外挿
+                schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
+                schStep.Control.Type = Schedule.eCtrlType.CNDR;
+                cutOffCond = new Schedule.CutOffConds(false);
+                cutOffCond.And2 = false;
+                cutOffCond.TurnStep = "Next Step";
+                cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
+                cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+                cutOffCond.CutOff1.TimeValue = techPOL.InitialDelay.Duration;
+                schStep.CutOffCondsList.Add(cutOffCond);
+                // A negative Stability is made positive on the caller's object.
+                if (techPOL.InitialDelay.Stability < 0)
+                {
+                    techPOL.InitialDelay.Stability *= -1;
+                }
+                if (techPOL.InitialDelay.Stability > 0)
+                {
+                    cutOffCond = new Schedule.CutOffConds(false);
+                    cutOffCond.And2 = false;
+                    cutOffCond.TurnStep = "Next Step";
+                    cutOffCond.CutOff1.Type = Schedule.eCutoffType.dVdt;
+                    cutOffCond.CutOff1.Condition = Schedule.eCondition.LessThan;
+                    cutOffCond.CutOff1.Value = techPOL.InitialDelay.Stability;
+                    cutOffCond.CutOff1.DeltaT = TimeSpan.FromSeconds(1);
+                    schStep.CutOffCondsList.Add(cutOffCond);
+                }
+                schData.SchStepList.Add(schStep);
+                stepIndex++;
+            }
+
+            // Scan
+            schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
+            schStep.Control.Type = Schedule.eCtrlType.CSTEPV;
+            schStep.Control.Value = techPOL.InitPotential;
+            schStep.Control.Value2 = techPOL.FinalPotential;
+            schStep.Control.Value3 = techPOL.FinalPotential;
+            // The sample period is passed through Value4 to the stepped control, so all sampling
+            // conditions stay off. With no current-limit condition, the step ends only when the
+            // scan finishes.
+            schStep.Control.Value4 = techPOL.SamplePeriod;
+            schStep.Control.Option = techPOL.InitOption;
+            schStep.Control.Option2 = techPOL.FinalOption;
+            schStep.Control.Option3 = (byte)techPOL.FinalOption;
+            schStep.Control.ScanValue = Math.Abs(techPOL.ScanRate);
+            schStep.Control.Segment = 1;
+            schStep.Control.IRange = techPOL.IRangeIndex;
+            cutOffCond = new Schedule.CutOffConds(true);
+            cutOffCond.And2 = false;
+            cutOffCond.TurnStep = "End";
+            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepEnd;
+            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            schStep.CutOffCondsList.Add(cutOffCond);
+            // 采样参数
+            schStep.SampCondList[0].Enable = false;
+            schStep.SampCondList[1].Enable = false;
+            schStep.SampCondList[2].Enable = false;
+            schStep.SampCondList[3].Enable = false;
+            schStep.SampCondList[4].Enable = false;
+            schData.SchStepList.Add(schStep);
+
+            return schData;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace AlbelioData
+{
+    public class ShareData
+    {
+    }
+}

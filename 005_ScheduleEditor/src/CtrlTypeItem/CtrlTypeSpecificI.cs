@@ -1,0 +1,85 @@
+using System;
+using AlbelioData;
+
+namespace ScheduleEditor.CtrlTypeItem
+{
+    /// <summary>
+    /// Specific current step, with its value in amperes per gram.
+    /// </summary>
+    public class CtrlTypeSpecificI:CtrlTypeBase
+    {
+        private string Name = "Specific-I";
+
+        public CtrlTypeSpecificI()
+        {
+            _Type = eCtrlType.SpecificI;
+            _Tag = false;
+            _ReadOcp = false;
+            _Value1 = true;
+            _Value1Text = "Value";
+            _Value1Unit = "A/g";
+            _Option1 = false;
+            _Option1Type = null;
+            // The Inc. text and unit are set but the field stays disabled, as in I-Density.
+            _Value2 = false;
+            _Value2Text = "Inc.";
+            _Value2Unit = "A/g";
+            _Option2 = false;
+            _Option2Type = null;
+            _Value3 = false;
+            _Value3Text = "";
+            _Value3Unit = "";
+            _Option3 = false;
+            _Option3Type = null;
+            _Value4 = false;
+            _Value4Text = "";
+            _Value4Unit = "";
+            _Value5 = false;
+            _Value5Text = "";
+            _IRange = true;
+            _IRangeText = "I Range";
+            _Loop = true;
+            _Sampling = true;
+            _BzaSet = false;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+
+        public override string GetValue1Text()
+        {
+            return ScheduleEditor.Properties.Resources.Value;
+        }
+
+        /// <summary>
+        /// Returns a label for the disabled increment field.
+        /// </summary>
+        public override string GetValue2Text()
+        {
+            return ScheduleEditor.Properties.Resources.Inc;
+        }
+
+        public override string GetValue3Text()
+        {
+            return "";
+        }
+
+        public override string GetValue4Text()
+        {
+            return "";
+        }
+
+        public override string GetValue5Text()
+        {
+            return "";
+        }
+
+        public override string GetIRangeText()
+        {
+            return ScheduleEditor.Properties.Resources.I_Range;
+        }
+
+    }
+}
