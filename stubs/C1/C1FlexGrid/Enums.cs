@@ -1,0 +1,31 @@
+// Stand-in for the ComponentOne FlexGrid enumerations (C1.Win.C1FlexGrid), holding only the values the SolraTor
+// code names. Apart from CheckEnum, NodeTypeEnum, DrawModeEnum, SelectionModeEnum and DrawCellFlags they only
+// keep an appearance setting.
+using System;
+
+namespace C1.Win.C1FlexGrid
+{
+    /// <summary>Check-box state of a tree node; None shows no check box.</summary>
+    public enum CheckEnum { None, Checked, Unchecked }
+
+    /// <summary>Where Node.AddNode puts the new node.</summary>
+    public enum NodeTypeEnum { LastChild }
+
+    /// <summary>Row highlights the whole row range from Row to RowSel.</summary>
+    public enum SelectionModeEnum { Default, Row }
+
+    public enum ScrollFlags { None, AlwaysVisible }
+
+    public enum VisualStyle { Custom, Office2010Blue, Office2010Silver }
+
+    /// <summary>OwnerDraw raises OwnerDrawCell for every cell painted.</summary>
+    public enum DrawModeEnum { Normal, OwnerDraw }
+
+    public enum FocusRectEnum { Light, None }
+
+    public enum ShowButtonsEnum { WithFocus, Always }
+
+    /// <summary>Parts of a cell OwnerDrawCellEventArgs.DrawCell paints.</summary>
+    [Flags]
+    public enum DrawCellFlags { Background = 1, Content = 2 }
+}
