@@ -1,0 +1,21 @@
+// Stand-in for the National Instruments annotation caption placement
+// (NationalInstruments.UI.AnnotationCaptionAlignment), written from what the SolraTor code calls: the caption is
+// drawn XOffset/YOffset pixels away from the annotated point.
+namespace NationalInstruments.UI
+{
+    public class AnnotationCaptionAlignment
+    {
+        public AnnotationCaptionAlignment(BoundsAlignment alignment, float xOffset, float yOffset)
+        {
+            Alignment = alignment;
+            XOffset = xOffset;
+            YOffset = yOffset;
+        }
+
+        public BoundsAlignment Alignment { get; }
+
+        public float XOffset { get; }
+
+        public float YOffset { get; }
+    }
+}

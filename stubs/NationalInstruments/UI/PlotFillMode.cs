@@ -1,0 +1,10 @@
+// Stand-in for the National Instruments plot fill mode enum (PlotFillMode), written from what the SolraTor code
+// calls.
+namespace NationalInstruments.UI
+{
+    public enum PlotFillMode
+    {
+        None,
+        Fill,
+    }
+}
