@@ -15,8 +15,6 @@ using LantaDor.Data;
 using LantaDor.Sequence;
 
 using CommonLib;
-using CommonLib.Verification;
-using CommonLib.CoStatus;
 
 using DataManager.CommClass;
 using C1ExcelLib = C1.C1Excel;
@@ -309,8 +307,8 @@ namespace DataManager
             // The minor grid here follows the stored ViewGrid setting, not the toolbar button.
             scGraph.XAxes[0].MinorDivisions.GridVisible = (_GraphSetEx.ViewGrid && format.MinorGridVisible);
             scGraph.XAxes[0].ScaleType = format.ScaleType;
-            // Only the X axis is forced to a fixed range; Y axis modes are left as they are.
-            scGraph.XAxes[0].Mode = AxisMode.Fixed;
+            // The X axis scales to the plotted data; a pan fixes it until the next redraw.
+            scGraph.XAxes[0].Mode = AxisMode.AutoScaleLoose;
             scGraph.XAxes[0].Inverted = format.Inverted;
             scGraph.XAxes[0].Visible = format.Visible;
             // Stored so the grid toggle can read MinorGridVisible back later.
@@ -688,7 +686,7 @@ namespace DataManager
 
             // The editor opens only if a handler is attached; otherwise the copy is saved and
             // nothing else happens.
-            OpenSchEditorClick?.Invoke(sender, new DataViewerEventArgs(fileName));
+            OpenSchEditorClick?.Invoke(sender, new DataViewerEventArgs(fileName, false, true, -1));
         }
 
         private void tsbtnSaveAsTextFile_Click(object sender, EventArgs e)

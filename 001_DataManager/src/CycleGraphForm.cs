@@ -580,6 +580,12 @@ namespace DataManager
                 tsbtnRunIVManDA.Enabled = File.Exists(appDAPath);
                 tsbtnRunIVManPA.Enabled = File.Exists(appPAPath);
                 tsbtnRunIVManTA.Enabled = File.Exists(appTAPath);
+
+                // The run buttons start the program kept in their Tag.
+                tsbtnRunIVMan.Tag = appPath;
+                tsbtnRunIVManDA.Tag = appDAPath;
+                tsbtnRunIVManPA.Tag = appPAPath;
+                tsbtnRunIVManTA.Tag = appTAPath;
             }
             catch (Exception) { }
         }

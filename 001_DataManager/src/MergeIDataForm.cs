@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using LantaDor.Data;
+using SMData = LantaDor.Data.SMData;
 using DataManager.CommClass;
 
 namespace DataManager

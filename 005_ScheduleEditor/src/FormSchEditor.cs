@@ -561,7 +561,7 @@ namespace ScheduleEditor
 
                     // Range values are only written when shared-slot channels exist. Otherwise the
                     // value list stays empty after Clear.
-                    if (seStatic.coShareSlotChDict.Count > 0)
+                    if (seStatic.coShareSlotChDict != null && seStatic.coShareSlotChDict.Count > 0)
                     {
                         this._StepListView.StepList[i].Control.IRangeValue.RangeValueList = GetCbIRangeValueList();
                     }

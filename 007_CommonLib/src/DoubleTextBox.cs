@@ -474,12 +474,22 @@ namespace CommonLib
             /// NULL disables the box and clears its text.
             /// </summary>
             NULL = 5,
+            Time = TIME,
+            TimeSpan = TIME,
+            TIMEHHMMSS = TIME,
+            SCIENTIFIC = EXP,
         }
 
         public enum eTextType
         { 
             Default = 0,
             Simple = 1,
+            Normal = Default,
+            Double = Default,
+            Time = Default,
+            Int = Default,
+            Second = Default,
+            Short = Simple,
         }
 
         public event EventHandler ValueChanged;
@@ -1029,6 +1039,18 @@ namespace CommonLib
         {
             Default = 0,
             Simple = 1,
+            Time = Default,
+            Normal = Default,
+            FullText = Default,
+            HourMinuteSec = Default,
+            HHmmss = Default,
+            Hour = Default,
+            TotalSecond = Default,
+            NoMinus = Default,
+            Second = Default,
+            Sec = Default,
+            _3_Text = Default,
+            _5_Text = Default,
         }
         
         private eTextType _TextType;

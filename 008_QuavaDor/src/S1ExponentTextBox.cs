@@ -20,7 +20,7 @@ namespace QuavaDor
             set
             {
                 _Value = value;
-                this.textBox1.Text = Typestring.DoubleToString(value);
+                this.textBox1.Text = CommonLib.CoTypeString.DoubleToString(value);
                 this.textBox1.Tag = this.textBox1.Text;
             }
         }
@@ -74,24 +74,24 @@ namespace QuavaDor
                 // Maximum.
                 if (value > Maximum)
                 {
-                    this.textBox1.Text = Typestring.DoubleToString(Maximum);
-                    this.textBox1.Tag = Typestring.DoubleToString(Maximum);
+                    this.textBox1.Text = CommonLib.CoTypeString.DoubleToString(Maximum);
+                    this.textBox1.Tag = CommonLib.CoTypeString.DoubleToString(Maximum);
                     _Value = Maximum;
                     ToolTip tp = new ToolTip();
                     tp.Show(String.Format("Max. Value : {0}", Maximum), this.textBox1, 0, textBox1.Height, 3000);
                 }
                 else if (value < Minimum)
                 {
-                    this.textBox1.Text = Typestring.DoubleToString(Minimum);
-                    this.textBox1.Tag = Typestring.DoubleToString(Minimum);
+                    this.textBox1.Text = CommonLib.CoTypeString.DoubleToString(Minimum);
+                    this.textBox1.Tag = CommonLib.CoTypeString.DoubleToString(Minimum);
                     _Value = Minimum;
                     ToolTip tp = new ToolTip();
                     tp.Show(String.Format("Min. Value : {0}", Minimum), this.textBox1, 0, textBox1.Height, 3000);
                 }
                 else
                 {
-                    this.textBox1.Text = Typestring.DoubleToString(value);
-                    this.textBox1.Tag = Typestring.DoubleToString(value);
+                    this.textBox1.Text = CommonLib.CoTypeString.DoubleToString(value);
+                    this.textBox1.Tag = CommonLib.CoTypeString.DoubleToString(value);
                     _Value = value;
                 }
                 // Raised after every successful parse, including clamped or unchanged values.

@@ -37,11 +37,11 @@ namespace QuavaDor
                 switch (_TextType)
                 {
                     case eTextType.Default:
-                        textBox1.Text = Typestring.TimeToString(_Value);
+                        textBox1.Text = CommonLib.CoTypeString.TimeToString(_Value);
                         break;
 
                     case eTextType.Simple:
-                        textBox1.Text = Typestring.TimeToStringIV(_Value);
+                        textBox1.Text = CommonLib.CoTypeString.TimeToStringIV(_Value);
                         break;
                 }
             }
@@ -101,11 +101,11 @@ namespace QuavaDor
             {
                 tmpstring = tmpstring.Replace("u", NationalInstruments.EngineeringFormatInfo.Default.MicroSymbol);
             }
-            // A number is read as seconds; anything else goes to Typestring.StringToTimeSpan on
+            // A number is read as seconds; anything else goes to CommonLib.CoTypeString.StringToTimeSpan on
             // the raw text, without the u replacement.
             if(!NationalInstruments.EngineeringFormatInfo.Default.TryParse("s", tmpstring, System.Globalization.CultureInfo.CurrentCulture, out tmpresult))
             {
-                tmpresult = Typestring.StringToTimeSpan(textBox1.Text).TotalSeconds;
+                tmpresult = CommonLib.CoTypeString.StringToTimeSpan(textBox1.Text).TotalSeconds;
             }
 
             // Tag keeps the entry before snapping; one second is 10,000,000 ticks.
@@ -124,11 +124,11 @@ namespace QuavaDor
             switch (_TextType)
             {
                 case eTextType.Default:
-                    textBox1.Text = Typestring.TimeToString(_Value);
+                    textBox1.Text = CommonLib.CoTypeString.TimeToString(_Value);
                     break;
 
                 case eTextType.Simple:
-                    textBox1.Text = Typestring.TimeToStringIV(_Value);
+                    textBox1.Text = CommonLib.CoTypeString.TimeToStringIV(_Value);
                     break;
             }
 

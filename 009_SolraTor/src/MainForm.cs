@@ -803,6 +803,8 @@ namespace SolraTor
                 if (frm != null)
                 {
                     frm.MdiParent = this;
+                    // No channel runs in this program, so the check finds none and the save goes ahead.
+                    frm.CheckSchFile += (s, ev) => { ev.ApplyChList = SchFileModify.CheckSchFile(s, null, ev.SchFile); ev.SaveOk = ev.ApplyChList != null; };
                     frm.Show();
                 }
             }

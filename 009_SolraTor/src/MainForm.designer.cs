@@ -257,6 +257,7 @@ namespace SolraTor
             // 
             this.substractIABToolStripMenuItem.Name = "substractIABToolStripMenuItem";
             resources.ApplyResources(this.substractIABToolStripMenuItem, "substractIABToolStripMenuItem");
+            this.substractIABToolStripMenuItem.Click += new System.EventHandler(this.tsbtnOpenMergeIData_Click);
             // 
             // toolStripSeparator8
             // 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using Xunit;
@@ -25,6 +26,94 @@ namespace SolraTor.Tests
                 expected = Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length));
             }
             Assert.Equal(expected, new AES256().Encrypt(text, key));
+        }
+
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "zman-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        const string OldLicensed = "[ZMAN2x]\r\nTM=Z-MAN 2.x Licensed\r\nLC=test-only\r\n\r\n[UserInfo]\r\nFN=Ann\r\nLN=Lee\r\nEM=ann@example.org\r\nSN=4711\r\n";
+
+        [Fact]
+        public void FindLicenseIniCopiesUserInfoFromLicensedOldToUnlicensedNew()
+        {
+            string dir = TempDir();
+            string oldIni = Path.Combine(dir, "old.ini"), newIni = Path.Combine(dir, "new.ini");
+            File.WriteAllText(oldIni, OldLicensed);
+            File.WriteAllText(newIni, "[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n\r\n[UserInfo]\r\nFN=\r\nCO=none\r\n");
+
+            var lic = new LicenseIni();
+            lic.FindLicenseIni(oldIni, newIni);
+
+            Assert.True(lic.OldFileLicensed && lic.NewFileExists && lic.CopyNew);
+            Assert.False(lic.NewFileLicensed);
+            string text = File.ReadAllText(newIni);
+            Assert.StartsWith("[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n\r\n[UserInfo]\r\nFN=Ann\r\nCO=\r\nLN=Lee\r\nEM=ann@example.org\r\n", text);
+            Assert.Contains("\r\nSN=4711", text);
+            Assert.DoesNotContain("LC=", text);
+        }
+
+        [Fact]
+        public void FindLicenseIniCreatesMissingNewFile()
+        {
+            string dir = TempDir();
+            string oldIni = Path.Combine(dir, "old.ini"), newIni = Path.Combine(dir, "new.ini");
+            File.WriteAllText(oldIni, OldLicensed);
+
+            var lic = new LicenseIni();
+            lic.FindLicenseIni(oldIni, newIni);
+
+            Assert.True(lic.CopyNew);
+            Assert.False(lic.NewFileExists);
+            Assert.StartsWith("[UserInfo]\r\nFN=Ann\r\nLN=Lee\r\n", File.ReadAllText(newIni));
+        }
+
+        [Fact]
+        public void FindLicenseIniCopiesNothingFromUnlicensedOld()
+        {
+            string dir = TempDir();
+            string oldIni = Path.Combine(dir, "old.ini"), newIni = Path.Combine(dir, "new.ini");
+            File.WriteAllText(oldIni, OldLicensed.Replace("LC=test-only", "LC="));
+            File.WriteAllText(newIni, "[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n");
+
+            var lic = new LicenseIni();
+            lic.FindLicenseIni(oldIni, newIni);
+
+            Assert.True(lic.OldFileExists);
+            Assert.False(lic.OldFileLicensed || lic.CopyNew || lic.NewFileExists);
+            Assert.Equal("[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n", File.ReadAllText(newIni));
+        }
+
+        [Fact]
+        public void ZmanIniWritesAndReadsModelParameters()
+        {
+            // ZMANINI's fixed path C:\ProgramData\OBRITRA LAB\ZMAN\ZMAN.ini lands under the working folder here.
+            string dir = TempDir(), cwd = Environment.CurrentDirectory;
+            string zmanDir = Path.Combine(dir, "C:", "ProgramData", "OBRITRA LAB", "ZMAN");
+            Directory.CreateDirectory(zmanDir);
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                var ini = new ZMANINI();
+                Assert.Equal(1, ini.ReadModelParameters());
+                Assert.Equal(0, ini.ReadModelInitialGuessing());
+
+                ini.WriteModelParameters(3);
+                ini.WriteModelInitialGuessing(2);
+                ini.WriteModelParameters(5);
+
+                Assert.Equal(5, ini.ReadModelParameters());
+                Assert.Equal(2, ini.ReadModelInitialGuessing());
+                Assert.Equal("[ZMAN]\r\nModeling_PARAMETERS=5\r\nModeling_INITIALGUESSING=2\r\n",
+                    File.ReadAllText(Path.Combine(zmanDir, "ZMAN.ini")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
         }
     }
 }

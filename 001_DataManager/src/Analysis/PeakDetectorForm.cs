@@ -2652,6 +2652,7 @@ namespace DataManager.Analysis
                 string file = (string)res[1];
                 double deltat = (double)res[2];
                 tbFileName.Text = file;
+                tbDeltaT.Text = deltat.ToString();
                 // The opened path is remembered in the application settings.
                 Settings.Default.PeakDectorDataFile = file;
                 Settings.Default.Save();

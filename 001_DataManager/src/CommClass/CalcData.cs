@@ -82,7 +82,7 @@ namespace DataManager.CommClass
             }
 
             // During rest or at zero current, AbsQ keeps its last value.
-            if (urd.CellStatus != DataFile.eCellStatus.Rest && urd.Current != 0)
+            if (urd.CellStatus != DataFile.eCellStatus.REST && urd.Current != 0)
             {
                 _AbsQ = Math.Abs(urd.Current > 0 ? _ChgCapacity : _DischgCapacity);
             }
@@ -100,7 +100,7 @@ namespace DataManager.CommClass
             urgd.Temperature = urd.Temperature;
             urgd.Ocp = urd.Ocp;
             urgd.Range = urd.IRangeString;
-            urgd.Rest = urd.CellStatus == DataFile.eCellStatus.Rest;
+            urgd.Rest = urd.CellStatus == DataFile.eCellStatus.REST;
             urgd.Power = power;
             urgd.Load = load;
             // With unitC, Ah is scaled by 3600 to coulombs, so 0.5 Ah becomes 1800. Watt-hours are

@@ -7,6 +7,7 @@ namespace DataManager.CommClass
     using System.Collections.Generic;
     using System.Linq;
     using LantaDor.Data;
+    using SMData = LantaDor.Data.SMData;
 
     /// <summary>
     /// Wraps one workbook being written. Call CreateExcelDocument first, then CreateExcelSheet for

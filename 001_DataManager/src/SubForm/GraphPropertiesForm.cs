@@ -189,7 +189,8 @@ namespace DataManager.SubForm
                     // Cell (i, j) stands for plot i * 10 + j. For example, row 2, column 3 is plot
                     // 23, and its button shows the 1-based number 24.
                     DataGridViewButtonCell button = (DataGridViewButtonCell)dgv_LineColor.Rows[i].Cells[j];
-                    button.FlatStyle = FlatStyle.Popup;
+                    // Flat, not Popup: Mono's DataGridViewButtonCell refuses Popup.
+                    button.FlatStyle = FlatStyle.Flat;
                     button.Style.BackColor = this._GraphSet.PlotSets[i * 10 + j].LineColor;
                     button.Style.ForeColor = Color.White;
                     // The selection colour matches the back colour so that a selected cell keeps
@@ -415,7 +416,7 @@ namespace DataManager.SubForm
         private void Other()
         {
             DataGridViewButtonCell button = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[0];
-            button.FlatStyle = FlatStyle.Popup;
+            button.FlatStyle = FlatStyle.Flat;
             button.Style.BackColor = this._GraphSet.XAxisColor;
             button.Style.ForeColor = Color.White;
             button.Style.SelectionBackColor = this._GraphSet.XAxisColor;
@@ -425,26 +426,26 @@ namespace DataManager.SubForm
             for (int i = 0; i < this._GraphSet.YAxesColor.Length; i++)
             {
                 button = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[i + 1];
-                button.FlatStyle = FlatStyle.Popup;
+                button.FlatStyle = FlatStyle.Flat;
                 button.Style.BackColor = this._GraphSet.YAxesColor[i];
                 button.Style.ForeColor = Color.White;
                 button.Style.SelectionBackColor = this._GraphSet.YAxesColor[i];
                 button.Style.SelectionForeColor = Color.White;
             }
             button = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[5];
-            button.FlatStyle = FlatStyle.Popup;
+            button.FlatStyle = FlatStyle.Flat;
             button.Style.BackColor = this._GraphSet.MajorGridColor;
             button.Style.ForeColor = Color.White;
             button.Style.SelectionBackColor = this._GraphSet.MajorGridColor;
             button.Style.SelectionForeColor = Color.White;
             button = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[6];
-            button.FlatStyle = FlatStyle.Popup;
+            button.FlatStyle = FlatStyle.Flat;
             button.Style.BackColor = this._GraphSet.MinorGridColor;
             button.Style.ForeColor = Color.White;
             button.Style.SelectionBackColor = this._GraphSet.MinorGridColor;
             button.Style.SelectionForeColor = Color.White;
             button = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[7];
-            button.FlatStyle = FlatStyle.Popup;
+            button.FlatStyle = FlatStyle.Flat;
             button.Style.BackColor = this._GraphSet.PlotAreaColor;
             button.Style.ForeColor = Color.White;
             button.Style.SelectionBackColor = this._GraphSet.PlotAreaColor;
@@ -465,7 +466,7 @@ namespace DataManager.SubForm
                 ColorDialog ColorD = new ColorDialog();
                 if (ColorD.ShowDialog() == DialogResult.OK)
                 {
-                    ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Popup;
+                    ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Flat;
                     ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.BackColor = ColorD.Color;
                     ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.ForeColor = Color.White;
                     ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.SelectionBackColor = ColorD.Color;
@@ -485,7 +486,7 @@ namespace DataManager.SubForm
                 ColorDialog ColorD = new ColorDialog();
                 if (ColorD.ShowDialog() == DialogResult.OK)
                 {
-                    ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Popup;
+                    ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Flat;
                     ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.BackColor = ColorD.Color;
                     ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.ForeColor = Color.White;
                     ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.SelectionBackColor = ColorD.Color;

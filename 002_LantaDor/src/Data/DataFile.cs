@@ -606,6 +606,8 @@ namespace LantaDor.Data
             General = 0,
             Cycle = 1,
             Eis = 2,
+            CycleData = Cycle,
+            None = -1,
         }
 
         public enum eDataStringType
@@ -624,6 +626,8 @@ namespace LantaDor.Data
             WdfData = 4,        // *.wdf Solatron Sweep Data File
             ZSharpData = 5,     // *.zSharp Zahner Auto Transfer File
             ZmfData = 6,        // *.zmf Zahner Sweep/Single sine Data File
+            EIS = ZSharpData,   // test info only, no schedule
+            OCV = 7,
         }
 
         public enum eDelimiter

@@ -174,6 +174,8 @@ namespace LantaDor.Data
             try
             {
                 header.Ver = 2;
+                header.syear -= (short)1900;
+                header.eyear -= (short)1900;
                 var headerbuff = CommonLib.CoSerialize.StructureToByteArray(header);
                 _FileStream.Write(headerbuff, 0, headerbuff.Length);
             }

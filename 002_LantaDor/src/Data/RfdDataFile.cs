@@ -351,6 +351,8 @@ namespace LantaDor.Data
             try
             {
                 //write header
+                header.syear -= (short)1900;
+                header.eyear -= (short)1900;
                 byte[] buf = CoSerialize.StructureToByteArray(header);
                 // Writes at the current stream position, so call this at offset 0 before any
                 // record is written.

@@ -10,7 +10,8 @@ namespace LantaDor.Sequence
     {
         Next = 0,
         Cycle = 1,
-        Loop = 2
+        Loop = 2,
+        Next_Step = Next
     }
 
     /// <summary>
@@ -68,7 +69,33 @@ namespace LantaDor.Sequence
         FCD = 20, //Full discharge capacity (FCD)
         LCC = 21, //LCC = FCC - new* FCC(new) / FCC(new) * 100 %
         LCD = 22,//LCD = FCD - new* FCD(new) / FCD(new) * 100 %
-        SpecificI = 23 //Specific I (mAh/g) - 2014.09 추가 , mA/g
+        SpecificI = 23, //Specific I (mAh/g) - 2014.09 추가 , mA/g
+
+        // Names the schedule editor uses for the codes above
+        Time = StepTime,
+        Timer = StepTime,
+        STEP_TIME = StepTime,
+        CycTime = CycleTime,
+        MinusDelV = MinusdV,
+        Watt = Wh,
+        Auxv = AuxV,
+        Ocv = EocVolt,
+        TOTAL_TIME = Ah,
+        DELTAVPRE = dVdt,
+        DELTAAPRE = dIdt,
+        DoNothing = StepEnd,
+        VmxTime = StepEnd,
+        // Codes the schedule editor names that have no code above
+        NONE = 24,
+        COMM = 25,
+        pOpen = 26,
+        P_AMPERE = 27,
+        P_VOLTAGE = 28,
+        DELTAVPOS = 29,
+        DELTAAPOS = 30,
+        IRDelta = 31,
+        CP4_VcLimitL = 32,
+        CH_ON_OFF = 33
     }
 
     /// <summary>
@@ -100,7 +127,39 @@ namespace LantaDor.Sequence
         LOOP = 20,
         MEMORY = 21,
         IR = 22,
-        BZA = 23
+        BZA = 23,
+
+        // Names the schedule editor uses for the codes above
+        CC = Current,
+        CV = Voltage,
+        CP = Power,
+        CR = Load,
+        CRATE = C_Rate,
+        LASTV = LastV,
+        LASTI = LastI,
+        IDensity = I_Density,
+        SpecificI = Specific_I,
+        Memory = MEMORY,
+        Bza = BZA,
+        // Control types the schedule editor names that have no code above
+        CCC = 24,
+        CDC = 25,
+        Sweep = 26,
+        CPS = 27,
+        LR = 28,
+        Pause = 29,
+        Auxiliary = 30,
+        CDCPT = 31,
+        CDCPW = 32,
+        LProfile = 33,
+        LPattern = 34,
+        CV_Stack = 35,
+        CC_Stack = 36,
+        DCIR = 37,
+        BzaSet = 38,
+        Scan = 39,
+        Search = 40,
+        Segment = 41
     }
 
     /// <summary>
@@ -109,7 +168,9 @@ namespace LantaDor.Sequence
     public enum eSchMode : byte
     {
         Cycle = 0,
-        Potentiostat = 1
+        Potentiostat = 1,
+        CCCV = Cycle,
+        CPCV = Potentiostat
     }
 
     /// <summary>
@@ -183,7 +244,23 @@ namespace LantaDor.Sequence
         IGEIS = 60,
         DSP = 61,
         DSG = 62,
-        AV = 63
+        AV = 63,
+
+        // Names the schedule editors use for the codes above
+        Loop = NORMAL,
+        ChargeDischarge = NORMAL,
+        CYCLE = CCCC,
+        CV_TECH = CV,
+        Electroanalytical = LSV,
+        ECPT = ECP,
+        ECCT = ECC,
+        COR_POT = POT,
+        POLtest = POL,
+        Gal = GAL,
+        ECOTest = ECO,
+        BAT_PIV = PIV,
+        GIV_Test = GIV,
+        GITT_Discharge = GITT
     }
 
     /// <summary>
@@ -197,6 +274,36 @@ namespace LantaDor.Sequence
         C_Rate = 3,
         Power = 4, //PCS - IV only
         Load = 5, //PCS - IV only
+
+        // Names the schedule editors give these codes: versus the reference electrode ...
+        RE = Eref,
+        REF = Eref,
+        Vref = Eref,
+        VS_RE = Eref,
+        SRE = Eref,
+        SOL = Eref,
+        Absolute = Eref,
+        Reference = Eref,
+        External_Ref = Eref,
+        CommonPoint = Eref,
+        Global = Eref,
+        // ... versus the open-circuit potential
+        Exact = Eoc,
+        Voc = Eoc,
+        OCP = Eoc,
+        OCV = Eoc,
+        OCV1 = Eoc,
+        VS_OCP = Eoc,
+        IMM = Eoc,
+        Vappl = Eoc,
+        WE = Eoc,
+        Internal_Ref = Eoc,
+        Floating = Eoc,
+        Local = Eoc,
+        Current = Amps,
+        Resist = Load,
+        // Reference the schedule editor names that has no code above
+        Temperature = 6,
     }
 
     /// <summary>
@@ -205,6 +312,12 @@ namespace LantaDor.Sequence
     public enum eCondition : byte
     {
         MoreThan = 0,
-        LessThan = 1
+        LessThan = 1,
+        MORETHAN = MoreThan,
+        GreaterThanOrEqualTo = MoreThan,
+        LESSTHAN = LessThan,
+        // The sampling-condition toggle of the step editor switches between these two codes
+        NONE = MoreThan,
+        AND = LessThan
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using DataManager.CommClass;
 
 namespace AlbelioData.Settings
 {

@@ -1,5 +1,6 @@
 using System;
 using AlbelioData;
+using LantaDor.Sequence;
 
 namespace ScheduleEditor.CtrlTypeItem
 {

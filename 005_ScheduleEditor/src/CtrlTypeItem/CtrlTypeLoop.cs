@@ -1,4 +1,5 @@
 using AlbelioData;
+using LantaDor.Sequence;
 
 namespace ScheduleEditor.CtrlTypeItem
 {

@@ -1,6 +1,6 @@
 using System;
 using AlbelioData;
-using LantaDor;
+using LantaDor.Sequence;
 
 namespace ScheduleEditor.CtrlTypeItem
 {

@@ -6,7 +6,7 @@ namespace LantaDor.Data.SMData
 {
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestEISData0 // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestEISData0 // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public float TestTime;   //4
@@ -26,18 +26,7 @@ namespace LantaDor.Data.SMData
 		public float fFreq;			//4
 
 		public float Temperature;	// 4
-		/// <summary>
-		/// Size = 12 reserves three floats, but only the first is named. The others are reachable
-		/// only through raw bytes or pointers.
-		/// </summary>
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float Vdc;
 		public float Idc;
@@ -51,7 +40,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestEISData // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestEISData // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public float TestTime;   //4
@@ -67,14 +56,7 @@ namespace LantaDor.Data.SMData
 		public float fFreq;			//4
 
 		public float Temperature;	// 4
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float Vdc;
 		public float Idc;
@@ -89,7 +71,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestEISData1 // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestEISData1 // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public double TestTime;   //8
@@ -108,14 +90,7 @@ namespace LantaDor.Data.SMData
 		public float fFreq;			//4
 
 		public float Temperature;	// 4
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float Vdc;
 		public float Idc;
@@ -129,7 +104,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestEISData2 // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestEISData2 // 80 : EIS 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public double TestTime;   //8 [8] [8]
@@ -145,17 +120,7 @@ namespace LantaDor.Data.SMData
 		public float fFreq;			//4 [40] [4]
 
 		public float Temperature;	// 4 [44] [4]
-		/// <summary>
-		/// The 12 bytes hold three floats, of which only the first is named.
-		/// </summary>
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float Zre;
 		public float Zim;

@@ -10,7 +10,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestNormalData0 // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestNormalData0 // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public float TestTime;   //4
@@ -29,17 +29,7 @@ namespace LantaDor.Data.SMData
 		public float fOCP;			//4
 
 		public float Temperature;	// 4
-		/// <summary>
-		/// Size = 12 reserves three floats, but only the first is named field access.
-		/// </summary>
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float ACapacity;
 		public float Energy;
@@ -52,7 +42,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestNormalData // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestNormalData // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public float TestTime;   //4
@@ -71,14 +61,7 @@ namespace LantaDor.Data.SMData
 		public float fOCP;			//4
 
 		public float Temperature;	// 4
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float Capacity;
 		public float Energy;
@@ -92,7 +75,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestNormalData1 // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestNormalData1 // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public double TestTime;   //8
@@ -111,14 +94,7 @@ namespace LantaDor.Data.SMData
 		public float fOCP;			//4
 
 		public float Temperature;	// 4
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float ACapacity;
 		public float Energy;
@@ -131,7 +107,7 @@ namespace LantaDor.Data.SMData
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	[Serializable]
-	public struct stDefTestNormalData2 // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
+	public unsafe struct stDefTestNormalData2 // 80 : 노말 데이터 저장용 ( 시간용 64 + AD보드 저장용 16 )
 	{
 		// 시간용.. 64 byte
 		public double TestTime;   //8
@@ -150,14 +126,7 @@ namespace LantaDor.Data.SMData
 		public float fOCP;			//4
 
 		public float Temperature;	// 4
-		[StructLayout(LayoutKind.Sequential, Size = 12)]
-		[System.Runtime.CompilerServices.UnsafeValueType]
-		public struct AuxBuffer
-		{
-			public float FixedElementField;
-		}
-
-		public AuxBuffer AUX; //12 AUX1, AUX2
+		public fixed float AUX[3]; //12 AUX1, AUX2
 
 		public float PlusCapa;
 		public float MinusCapa;

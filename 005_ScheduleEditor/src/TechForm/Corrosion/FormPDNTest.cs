@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ScheduleEditor.CommClass;
 
 using CommonLib;
-using LantaDor;
+using Sequence = LantaDor.Sequence;
 
 namespace ScheduleEditor.TechForm.Corrosion
 {

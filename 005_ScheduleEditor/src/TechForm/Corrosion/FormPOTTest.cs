@@ -8,7 +8,6 @@ namespace ScheduleEditor.TechForm.Corrosion
     using System.Windows.Forms;
 
     using CommonLib;
-    using CommonLib.Forms;
     using ScheduleEditor.CommClass;
     using LantaDor.Sequence;
     using LantaDor.Sequence.Technique;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 using CommonLib;
-using CommonLib.win;
 using LantaDor.Sequence;
 using LantaDor.Sequence.Schedule;
 using LantaDor.Sequence.Technique.BAT;
@@ -1084,7 +1083,7 @@ namespace ScheduleEditor.TechForm.Energy
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkHalfCycle = new System.Windows.Forms.CheckBox();
             this.tbRestTime = new CommonLib.TimeTextBox();
-            this.tbWeight = new CommonLib.DoubleTextBox();
+            this.tbWeight = new QuavaDor.S1DoubleTextBox();
             this.tbCapacity = new CommonLib.ExpTextBox();
             this.cbFirstStep = new System.Windows.Forms.ComboBox();
             this.btnPaste = new System.Windows.Forms.Button();
@@ -1108,7 +1107,7 @@ namespace ScheduleEditor.TechForm.Energy
             this.label7 = new System.Windows.Forms.Label();
             this.tbChgCap = new CommonLib.ExpTextBox();
             this.chkChgCap = new System.Windows.Forms.CheckBox();
-            this.tbChgLimitTemp = new CommonLib.DoubleTextBox();
+            this.tbChgLimitTemp = new QuavaDor.S1DoubleTextBox();
             this.chkChgLimitTempEnable = new System.Windows.Forms.CheckBox();
             this.tbChgLimitMinusdV = new CommonLib.ExpTextBox();
             this.tbChgLimitTime = new CommonLib.TimeTextBox();
@@ -1807,7 +1806,7 @@ namespace ScheduleEditor.TechForm.Energy
         private System.Windows.Forms.CheckBox chkDischgLimitTimeEnable;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.CheckBox chkChgLimitMinusdVEnable;
-        private DoubleTextBox tbWeight;
+        private QuavaDor.S1DoubleTextBox tbWeight;
         private CheckBox chkSampTimeEnable;
         private CheckBox chkSampDvDtEnable;
         private CheckBox chkSampDiDtEnable;
@@ -1819,7 +1818,7 @@ namespace ScheduleEditor.TechForm.Energy
         private Label label1;
         private CheckBox chkChgLimitTimeEnable;
         private CheckBox chkChgLimitTempEnable;
-        private DoubleTextBox tbChgLimitTemp;
+        private QuavaDor.S1DoubleTextBox tbChgLimitTemp;
         private TimeTextBox tbDischgRestTime;
         private TimeTextBox tbDischgLimitTime;
         private TimeTextBox tbChgLimitTime;

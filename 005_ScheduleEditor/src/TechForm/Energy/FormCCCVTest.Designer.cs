@@ -88,7 +88,7 @@ namespace ScheduleEditor.TechForm.Energy
             this.label_sec = new System.Windows.Forms.Label();
             this.tbRestTime = new CommonLib.TimeTextBox();
             this.chkRestEnable = new System.Windows.Forms.CheckBox();
-            this.tbWeight = new CommonLib.DoubleTextBox();
+            this.tbWeight = new QuavaDor.S1DoubleTextBox();
             this.label_weight = new System.Windows.Forms.Label();
             this.tbCapacity = new CommonLib.ExpTextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -837,7 +837,7 @@ namespace ScheduleEditor.TechForm.Energy
         #endregion
 
         private System.Windows.Forms.GroupBox groupBox1;
-        private CommonLib.DoubleTextBox tbWeight;
+        private QuavaDor.S1DoubleTextBox tbWeight;
         private System.Windows.Forms.Label label_weight;
         private CommonLib.ExpTextBox tbCapacity;
         private System.Windows.Forms.Label label_capacity;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ScheduleEditor.TechForm.Energy
 {
-    public partial class FormEVSTest :ScheduleEditor.TechForm.FormScheduleBase
+    public partial class FormEVSTest :ScheduleEditor.FormScheduleBase
     {
         /// <summary>
         /// Creates a new, empty EVS schedule with default report and technique data.

@@ -17,7 +17,7 @@ namespace ScheduleEditor.TechForm.Energy
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGITTTest));
             this.gbParam = new System.Windows.Forms.GroupBox();
-            this.tbCRate = new CommonLib.DoubleTextBox();
+            this.tbCRate = new QuavaDor.S1DoubleTextBox();
             this.tbRestLimitTime = new CommonLib.TimeTextBox();
             this.tbSamplePeriod = new CommonLib.TimeTextBox();
             this.tbRestLimitdT = new CommonLib.TimeTextBox();
@@ -330,7 +330,7 @@ namespace ScheduleEditor.TechForm.Energy
         private CommonLib.TimeTextBox tbSamplePeriod;
         private System.Windows.Forms.Label label9;
         private CommonLib.TimeTextBox tbRestLimitTime;
-        private CommonLib.DoubleTextBox tbCRate;
+        private QuavaDor.S1DoubleTextBox tbCRate;
         private CommonLib.IntTextBox s1tbSegCount;
     }
 }

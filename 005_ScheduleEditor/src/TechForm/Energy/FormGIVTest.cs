@@ -12,7 +12,7 @@ using ScheduleEditor.Properties;
 
 namespace ScheduleEditor.TechForm.Energy
 {
-    public class FormGIVTest : ScheduleEditor.TechForm.FormScheduleBase
+    public class FormGIVTest : ScheduleEditor.FormScheduleBase
     {
         private IContainer components;
 

@@ -10,6 +10,8 @@ namespace LantaDor.Sequence.Technique.BAT
         C_Rate = 1,
         Power = 2,
         Load = 3,
+        Current = Amp,
+        CP = Power,
     }
 
     /// <summary>
@@ -19,5 +21,8 @@ namespace LantaDor.Sequence.Technique.BAT
     {
         I = 0,
         C_Rate = 1,
+        Current = I,
+        C = C_Rate,
+        CRate = C_Rate,
     }
 }

@@ -10,7 +10,8 @@ namespace LantaDor.Sequence.Technique.BAT
         public enum eFirstStep : byte
         {
             Charging,
-            DisCharging
+            DisCharging,
+            Charge = Charging
         }
         public TechCCCC.eFirstStep FirstStep { get; set; }
         public bool HalfCycle { get; set; }

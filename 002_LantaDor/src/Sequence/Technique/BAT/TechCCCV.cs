@@ -19,6 +19,7 @@ namespace LantaDor.Sequence.Technique.BAT
         {
             Charging,
             DisCharging,
+            Charge = Charging,
         }
 
         /// <summary>

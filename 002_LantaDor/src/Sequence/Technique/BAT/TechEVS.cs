@@ -309,7 +309,7 @@ namespace LantaDor.Sequence.Technique.BAT
     [Serializable]
     public class EvsLimit
     {
-        public enum eLimitType : byte { I, dIdt }
+        public enum eLimitType : byte { I, dIdt, dI = dIdt }
         public static string[] LimitTypeString = new string[] { "I Limit(A,sec)", "|dI/dt|(A/sec)" };
 
         public eLimitType Type { get; set; }

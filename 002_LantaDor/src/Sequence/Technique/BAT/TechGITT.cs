@@ -6,8 +6,8 @@ namespace LantaDor.Sequence.Technique.BAT
     [Serializable]
     public class TechGITT
     {
-        public enum eControlStep : byte { Charging, DisCharging }
-        public enum eIOption : byte { I, Id, Is, CRate }
+        public enum eControlStep : byte { Charging, DisCharging, Charge = Charging, Constant_Charge = Charging, Constant_Discharge = DisCharging }
+        public enum eIOption : byte { I, Id, Is, CRate, Current = I, CP = I, CR = CRate, OCV = 4, NoReset_CP = 5 }
         public enum eRestLimitType : byte { Time, dVdt }
         public static string[] RestLimitTypeStrings = new string[] { "Time", "|dV/dt|" };
 

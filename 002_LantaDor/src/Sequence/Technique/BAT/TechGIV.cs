@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using CommonLib.DataHandling;
 using LantaDor.Sequence.Schedule;
-using LantaDor.Sequence.System;
-
-using Equ136;
 
 namespace LantaDor.Sequence.Technique.BAT
 {

@@ -15,11 +15,11 @@ namespace LantaDor.Sequence.Technique.COR
 
         // 设定用 Parameters
         public double InitPotential { get; set; }       // Initial Potential /V
-        public Schedule.eRefOption InitOption { get; set; }            // 参照极
+        public eRefOption InitOption { get; set; }            // 参照极
         public double MidPotential { get; set; }       // Midpoint Potential /V
-        public Schedule.eRefOption MidOption { get; set; }            // 参照极
+        public eRefOption MidOption { get; set; }            // 参照极
         public double FinalPotential { get; set; }       // Final Potential /V
-        public Schedule.eRefOption FinalOption { get; set; }            // 参照极
+        public eRefOption FinalOption { get; set; }            // 参照极
         public double ForwardScanRate { get; set; }  // Forward Scan Rate /(mV/s)
         public double ReverseScanRate { get; set; }  // Reverse Scan Rate /(mV/s)
         public double SamplePeriod { get; set; }    // Sample Period /s
@@ -29,7 +29,7 @@ namespace LantaDor.Sequence.Technique.COR
         public static Schedule.SchData ConvertToSchData(TechCPR techCPR)
         {
             Schedule.SchData schData = new Schedule.SchData();
-            schData.Mode = Schedule.eSchMode.Potentiostat;
+            schData.Mode = eSchMode.Potentiostat;
             schData.SchStepList = new List<Schedule.SchStep>();
             Schedule.SchStep schStep;
             Schedule.CutOffConds cutOffCond;
@@ -38,12 +38,12 @@ namespace LantaDor.Sequence.Technique.COR
             {
                 // 初回外挿
                 schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-                schStep.Control.Type = Schedule.eCtrlType.CNDR;
+                schStep.Control.Type = eCtrlType.CNDR;
                 cutOffCond = new Schedule.CutOffConds(false);
                 cutOffCond.And2 = false;
                 cutOffCond.TurnStep = "Next Step";
-                cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-                cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+                cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+                cutOffCond.CutOff1.Condition = eCondition.MoreThan;
                 cutOffCond.CutOff1.TimeValue = techCPR.InitialDelay.Duration;
                 schStep.CutOffCondsList.Add(cutOffCond);
                 // A negative Stability is made positive on the caller's object, which stays
@@ -57,8 +57,8 @@ namespace LantaDor.Sequence.Technique.COR
                     cutOffCond = new Schedule.CutOffConds(false);
                     cutOffCond.And2 = false;
                     cutOffCond.TurnStep = "Next Step";
-                    cutOffCond.CutOff1.Type = Schedule.eCutoffType.dVdt;
-                    cutOffCond.CutOff1.Condition = Schedule.eCondition.LessThan;
+                    cutOffCond.CutOff1.Type = eCutoffType.dVdt;
+                    cutOffCond.CutOff1.Condition = eCondition.LessThan;
                     cutOffCond.CutOff1.Value = techCPR.InitialDelay.Stability;
                     cutOffCond.CutOff1.DeltaT = TimeSpan.FromSeconds(1);
                     schStep.CutOffCondsList.Add(cutOffCond);
@@ -68,7 +68,7 @@ namespace LantaDor.Sequence.Technique.COR
             }
 
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.CSTEPV;
+            schStep.Control.Type = eCtrlType.CSTEPV;
             schStep.Control.Value = techCPR.InitPotential;
             schStep.Control.Value2 = techCPR.MidPotential;
             schStep.Control.Value3 = techCPR.MidPotential;
@@ -86,13 +86,13 @@ namespace LantaDor.Sequence.Technique.COR
             // The forward leg moves to the next step, so reaching the current limit on the way out
             // still runs the reverse leg.
             cutOffCond.TurnStep = "Next Step";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepEnd;
+            cutOffCond.CutOff1.Type = eCutoffType.StepEnd;
             schStep.CutOffCondsList.Add(cutOffCond);
             cutOffCond = new Schedule.CutOffConds(false);
             // And2 is left at the constructor default here, unlike the other conditions.
             cutOffCond.TurnStep = "Next Step";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.Current;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.Current;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.Value = techCPR.LimitCurrent;
             schStep.CutOffCondsList.Add(cutOffCond);
             // 采样参数
@@ -105,7 +105,7 @@ namespace LantaDor.Sequence.Technique.COR
             stepIndex++;
 
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.CSTEPV;
+            schStep.Control.Type = eCtrlType.CSTEPV;
             schStep.Control.Value = techCPR.MidPotential;
             schStep.Control.Value2 = techCPR.FinalPotential;
             schStep.Control.Value3 = techCPR.FinalPotential;
@@ -121,13 +121,13 @@ namespace LantaDor.Sequence.Technique.COR
             // The reverse leg is the last step, so both its finish and its current limit end the
             // program.
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepEnd;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.StepEnd;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             schStep.CutOffCondsList.Add(cutOffCond);
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.Current;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.Current;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.Value = techCPR.LimitCurrent;
             cutOffCond.And2 = false;
             schStep.CutOffCondsList.Add(cutOffCond);

@@ -17,19 +17,19 @@ namespace LantaDor.Sequence.Technique.COR
         public static Schedule.SchData ConvertToSchData(TechECO techECO)
         {
             Schedule.SchData schData = new Schedule.SchData();
-            schData.Mode = Schedule.eSchMode.Potentiostat;
+            schData.Mode = eSchMode.Potentiostat;
             schData.SchStepList = new List<Schedule.SchStep>();
             Schedule.SchStep schStep;
             Schedule.CutOffConds cutOffCond;
             int stepIndex = 1;
             // 初回外挿
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.Rest;
+            schStep.Control.Type = eCtrlType.Rest;
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             // The step ends at TotalTime or earlier once dV/dt drops below Stability, whichever
             // comes first.
             cutOffCond.CutOff1.TimeValue = techECO.TotalTime;
@@ -38,8 +38,8 @@ namespace LantaDor.Sequence.Technique.COR
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.dVdt;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.LessThan;
+            cutOffCond.CutOff1.Type = eCutoffType.dVdt;
+            cutOffCond.CutOff1.Condition = eCondition.LessThan;
             // Only the magnitude of Stability is used, and the caller's value is never changed.
             cutOffCond.CutOff1.Value = Math.Abs(techECO.Stability);
             cutOffCond.CutOff1.DeltaT = TimeSpan.FromSeconds(1);
@@ -47,7 +47,7 @@ namespace LantaDor.Sequence.Technique.COR
             // 采样参数
             schStep.SampCondList[0].Enable = true;
             // Only the condition and the period are set; the sampling type is left at its default.
-            schStep.SampCondList[0].Condition = Schedule.eCondition.MoreThan;
+            schStep.SampCondList[0].Condition = eCondition.MoreThan;
             schStep.SampCondList[0].TimeValue = techECO.SamplePeriod;
             schStep.SampCondList[1].Enable = false;
             schStep.SampCondList[2].Enable = false;

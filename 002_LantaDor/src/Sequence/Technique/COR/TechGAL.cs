@@ -25,7 +25,7 @@ namespace LantaDor.Sequence.Technique.COR
         public static Schedule.SchData ConvertToSchData(TechGAL techGAL)
         {
             Schedule.SchData schData = new Schedule.SchData();
-            schData.Mode = Schedule.eSchMode.Potentiostat;
+            schData.Mode = eSchMode.Potentiostat;
             schData.SchStepList = new List<Schedule.SchStep>();
             Schedule.SchStep schStep;
             Schedule.CutOffConds cutOffCond;
@@ -34,12 +34,12 @@ namespace LantaDor.Sequence.Technique.COR
             {
                 // 初回外挿
                 schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-                schStep.Control.Type = Schedule.eCtrlType.CNDR;
+                schStep.Control.Type = eCtrlType.CNDR;
                 cutOffCond = new Schedule.CutOffConds(false);
                 cutOffCond.And2 = false;
                 cutOffCond.TurnStep = "Next Step";
-                cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-                cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+                cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+                cutOffCond.CutOff1.Condition = eCondition.MoreThan;
                 cutOffCond.CutOff1.TimeValue = techGAL.InitialDelay.Duration;
                 schStep.CutOffCondsList.Add(cutOffCond);
                 // A negative Stability is flipped on the caller's object as a side effect.
@@ -52,8 +52,8 @@ namespace LantaDor.Sequence.Technique.COR
                     cutOffCond = new Schedule.CutOffConds(false);
                     cutOffCond.And2 = false;
                     cutOffCond.TurnStep = "Next Step";
-                    cutOffCond.CutOff1.Type = Schedule.eCutoffType.dVdt;
-                    cutOffCond.CutOff1.Condition = Schedule.eCondition.LessThan;
+                    cutOffCond.CutOff1.Type = eCutoffType.dVdt;
+                    cutOffCond.CutOff1.Condition = eCondition.LessThan;
                     cutOffCond.CutOff1.Value = techGAL.InitialDelay.Stability;
                     cutOffCond.CutOff1.DeltaT = TimeSpan.FromSeconds(1);
                     schStep.CutOffCondsList.Add(cutOffCond);
@@ -63,7 +63,7 @@ namespace LantaDor.Sequence.Technique.COR
             }
             // 初始值
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.Current;
+            schStep.Control.Type = eCtrlType.Current;
             schStep.Control.Value = techGAL.InitCurrent;
             schStep.Control.IRange = techGAL.IRangeIndex;
             cutOffCond = new Schedule.CutOffConds(false);
@@ -71,20 +71,20 @@ namespace LantaDor.Sequence.Technique.COR
             // When the potential limit is hit in the first stage it still moves on to the final
             // stage rather than ending.
             cutOffCond.TurnStep = "Next Step";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.TimeValue = techGAL.InitDuration;
             schStep.CutOffCondsList.Add(cutOffCond);
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "Next Step";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.Voltage;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.Voltage;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.Value = techGAL.LimitPotential;
             schStep.CutOffCondsList.Add(cutOffCond);
             // 采样参数 必须1那边添加Time
             schStep.SampCondList[0].Enable = true;
-            schStep.SampCondList[0].Condition = Schedule.eCondition.MoreThan;
+            schStep.SampCondList[0].Condition = eCondition.MoreThan;
             schStep.SampCondList[0].TimeValue = techGAL.InitSamplePeriod;
             schStep.SampCondList[1].Enable = false;
             schStep.SampCondList[2].Enable = false;
@@ -94,14 +94,14 @@ namespace LantaDor.Sequence.Technique.COR
             stepIndex++;
             // 结果值
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.Current;
+            schStep.Control.Type = eCtrlType.Current;
             schStep.Control.Value = techGAL.FinalCurrent;
             schStep.Control.IRange = techGAL.IRangeIndex;
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "Next Step";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.TimeValue = techGAL.FinalDuration;
             schStep.CutOffCondsList.Add(cutOffCond);
             cutOffCond = new Schedule.CutOffConds(false);
@@ -109,13 +109,13 @@ namespace LantaDor.Sequence.Technique.COR
             // In the last stage, going over LimitPotential ends the program. When the time runs
             // out instead, "Next Step" is used even though no step follows.
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.Voltage;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.Voltage;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.Value = techGAL.LimitPotential;
             schStep.CutOffCondsList.Add(cutOffCond);
             // 采样参数 必须1那边添加Time
             schStep.SampCondList[0].Enable = true;
-            schStep.SampCondList[0].Condition = Schedule.eCondition.MoreThan;
+            schStep.SampCondList[0].Condition = eCondition.MoreThan;
             schStep.SampCondList[0].TimeValue = techGAL.FinalSamplePeriod;
             schStep.SampCondList[1].Enable = false;
             schStep.SampCondList[2].Enable = false;

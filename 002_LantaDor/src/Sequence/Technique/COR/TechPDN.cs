@@ -14,9 +14,9 @@ namespace LantaDor.Sequence.Technique.COR
 
         // 设定用 Parameters
         public double InitPotential { get; set; }       // Initial Potential /V
-        public Schedule.eRefOption InitOption { get; set; }            // 参照极
+        public eRefOption InitOption { get; set; }            // 参照极
         public double FinalPotential { get; set; }       // Final Potential /V
-        public Schedule.eRefOption FinalOption { get; set; }            // 参照极
+        public eRefOption FinalOption { get; set; }            // 参照极
         public double ScanRate { get; set; }        // Scan Rate /(mV/s)
         public double SamplePeriod { get; set; }    // Sample Period /s
         public int IRangeIndex { get; set; }
@@ -24,7 +24,7 @@ namespace LantaDor.Sequence.Technique.COR
         public static Schedule.SchData ConvertToSchData(TechPDN techPDN)
         {
             Schedule.SchData schData = new Schedule.SchData();
-            schData.Mode = Schedule.eSchMode.Potentiostat;
+            schData.Mode = eSchMode.Potentiostat;
             schData.SchStepList = new List<Schedule.SchStep>();
             Schedule.SchStep schStep;
             Schedule.CutOffConds cutOffCond;
@@ -33,12 +33,12 @@ namespace LantaDor.Sequence.Technique.COR
             {
                 // 初回外挿
                 schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-                schStep.Control.Type = Schedule.eCtrlType.CNDR;
+                schStep.Control.Type = eCtrlType.CNDR;
                 cutOffCond = new Schedule.CutOffConds(false);
                 cutOffCond.And2 = false;
                 cutOffCond.TurnStep = "Next Step";
-                cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-                cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+                cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+                cutOffCond.CutOff1.Condition = eCondition.MoreThan;
                 cutOffCond.CutOff1.TimeValue = techPDN.InitialDelay.Duration;
                 schStep.CutOffCondsList.Add(cutOffCond);
                 // A negative Stability is made positive on the caller's object.
@@ -51,8 +51,8 @@ namespace LantaDor.Sequence.Technique.COR
                     cutOffCond = new Schedule.CutOffConds(false);
                     cutOffCond.And2 = false;
                     cutOffCond.TurnStep = "Next Step";
-                    cutOffCond.CutOff1.Type = Schedule.eCutoffType.dVdt;
-                    cutOffCond.CutOff1.Condition = Schedule.eCondition.LessThan;
+                    cutOffCond.CutOff1.Type = eCutoffType.dVdt;
+                    cutOffCond.CutOff1.Condition = eCondition.LessThan;
                     cutOffCond.CutOff1.Value = techPDN.InitialDelay.Stability;
                     cutOffCond.CutOff1.DeltaT = TimeSpan.FromSeconds(1);
                     schStep.CutOffCondsList.Add(cutOffCond);
@@ -63,7 +63,7 @@ namespace LantaDor.Sequence.Technique.COR
 
             // Scan
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.CSTEPV;
+            schStep.Control.Type = eCtrlType.CSTEPV;
             schStep.Control.Value = techPDN.InitPotential;
             schStep.Control.Value2 = techPDN.FinalPotential;
             schStep.Control.Value3 = techPDN.FinalPotential;
@@ -79,8 +79,8 @@ namespace LantaDor.Sequence.Technique.COR
             cutOffCond = new Schedule.CutOffConds(true);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepEnd;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.StepEnd;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             schStep.CutOffCondsList.Add(cutOffCond);
             // 采样参数
             schStep.SampCondList[0].Enable = false;

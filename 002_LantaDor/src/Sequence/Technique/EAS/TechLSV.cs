@@ -17,9 +17,9 @@ namespace LantaDor.Sequence.Technique.EAS
         // 设定用 Parameters
         public TimeSpan QuietTime { get; set; }       // requence Delay/s
         public double InitPotential { get; set; }       // Initial Potential /V
-        public Schedule.eRefOption InitOption { get; set; }            // 参照极
+        public eRefOption InitOption { get; set; }            // 参照极
         public double FinalPotential { get; set; }       // Final Potential /V
-        public Schedule.eRefOption FinalOption { get; set; }           // 参照极
+        public eRefOption FinalOption { get; set; }           // 参照极
         public double ScanRate { get; set; }        // Scan Rate /(mV/s)
         public double SamplePeriod { get; set; }    // Sample Period /s
         public double LimitCurrent { get; set; }    // Limit Current/mA
@@ -33,7 +33,7 @@ namespace LantaDor.Sequence.Technique.EAS
         public static Schedule.SchData ConvertToSchData(TechLSV techLsv)
         {
             Schedule.SchData schData = new Schedule.SchData();
-            schData.Mode = Schedule.eSchMode.Potentiostat;
+            schData.Mode = eSchMode.Potentiostat;
             schData.SchStepList = new List<Schedule.SchStep>();
             Schedule.SchStep schStep;
             Schedule.CutOffConds cutOffCond;
@@ -42,12 +42,12 @@ namespace LantaDor.Sequence.Technique.EAS
             {
                 // 初回外挿
                 schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-                schStep.Control.Type = Schedule.eCtrlType.CNDR;
+                schStep.Control.Type = eCtrlType.CNDR;
                 cutOffCond = new Schedule.CutOffConds(false);
                 cutOffCond.And2 = false;
                 cutOffCond.TurnStep = "Next Step";
-                cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-                cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+                cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+                cutOffCond.CutOff1.Condition = eCondition.MoreThan;
                 cutOffCond.CutOff1.TimeValue = techLsv.InitialDelay.Duration;
                 schStep.CutOffCondsList.Add(cutOffCond);
                 // A negative Stability is flipped on the caller's own InitialDelay object, so the
@@ -63,8 +63,8 @@ namespace LantaDor.Sequence.Technique.EAS
                     cutOffCond = new Schedule.CutOffConds(false);
                     cutOffCond.And2 = false;
                     cutOffCond.TurnStep = "Next Step";
-                    cutOffCond.CutOff1.Type = Schedule.eCutoffType.dVdt;
-                    cutOffCond.CutOff1.Condition = Schedule.eCondition.LessThan;
+                    cutOffCond.CutOff1.Type = eCutoffType.dVdt;
+                    cutOffCond.CutOff1.Condition = eCondition.LessThan;
                     cutOffCond.CutOff1.Value = techLsv.InitialDelay.Stability;
                     cutOffCond.CutOff1.DeltaT = TimeSpan.FromSeconds(1);
                     schStep.CutOffCondsList.Add(cutOffCond);
@@ -76,15 +76,15 @@ namespace LantaDor.Sequence.Technique.EAS
             {
                 // Deposition
                 schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-                schStep.Control.Type = Schedule.eCtrlType.CNDV;
+                schStep.Control.Type = eCtrlType.CNDV;
                 schStep.Control.Value = techLsv.Deposition.Potential;
                 schStep.Control.Option = techLsv.Deposition.Option;
                 schStep.Control.IRange = techLsv.IRangeIndex;
                 cutOffCond = new Schedule.CutOffConds(false);
                 cutOffCond.And2 = false;
                 cutOffCond.TurnStep = "Next Step";
-                cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-                cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+                cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+                cutOffCond.CutOff1.Condition = eCondition.MoreThan;
                 // The deposition step ends on InitialDelay.Duration, not on a Deposition field, so
                 // its length follows the delay setting even when the delay step itself is off.
                 cutOffCond.CutOff1.TimeValue = techLsv.InitialDelay.Duration;
@@ -95,15 +95,15 @@ namespace LantaDor.Sequence.Technique.EAS
 
             // 静置
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.CNDV;
+            schStep.Control.Type = eCtrlType.CNDV;
             schStep.Control.Value = techLsv.InitPotential;
             schStep.Control.Option = techLsv.InitOption;
             schStep.Control.IRange = techLsv.IRangeIndex;
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "Next Step";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepTime;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.StepTime;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             // This rest step holds InitPotential for QuietTime so the sweep starts from a settled
             // potential.
             cutOffCond.CutOff1.TimeValue = techLsv.QuietTime;
@@ -113,7 +113,7 @@ namespace LantaDor.Sequence.Technique.EAS
 
             // Scan
             schStep = new Schedule.SchStep(string.Format("{0}STEP", stepIndex));
-            schStep.Control.Type = Schedule.eCtrlType.VSCAN;
+            schStep.Control.Type = eCtrlType.VSCAN;
             schStep.Control.Value = techLsv.InitPotential;
             // Value2 equals Value and Segment is 1, so the scan runs once from InitPotential
             // straight to FinalPotential with no vertex.
@@ -132,19 +132,19 @@ namespace LantaDor.Sequence.Technique.EAS
             cutOffCond.TurnStep = "End";
             // The first condition ends the run when the scan finishes; the second ends it early
             // once current exceeds LimitCurrent.
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.StepEnd;
+            cutOffCond.CutOff1.Type = eCutoffType.StepEnd;
             schStep.CutOffCondsList.Add(cutOffCond);
             cutOffCond = new Schedule.CutOffConds(false);
             cutOffCond.And2 = false;
             cutOffCond.TurnStep = "End";
-            cutOffCond.CutOff1.Type = Schedule.eCutoffType.Current;
-            cutOffCond.CutOff1.Condition = Schedule.eCondition.MoreThan;
+            cutOffCond.CutOff1.Type = eCutoffType.Current;
+            cutOffCond.CutOff1.Condition = eCondition.MoreThan;
             cutOffCond.CutOff1.Value = techLsv.LimitCurrent;
             schStep.CutOffCondsList.Add(cutOffCond);
             // 采样参数 必须1那边添加Time
             schStep.SampCondList[0].Enable = true;
-            schStep.SampCondList[0].Condition = Schedule.eCondition.MoreThan;
-            schStep.SampCondList[0].Type = Schedule.eSampType.Time;
+            schStep.SampCondList[0].Condition = eCondition.MoreThan;
+            schStep.SampCondList[0].Type = eSampType.Time;
             // The period in seconds is SamplePeriod divided by ScanRate in V/s, then converted to
             // 100 ns ticks. With SamplePeriod 0.001 and ScanRate 10 mV/s this gives 0.1 s. A zero
             // ScanRate divides to infinity or NaN before the cast, and a negative rate gives a

@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using DataManager;
+using DataManager.CommClass;
+using LantaDor.Data;
+using LantaDor.Sequence;
+using LantaDor.Sequence.Schedule;
+using NationalInstruments.UI;
+using NationalInstruments.UI.WindowsForms;
+using Xunit;
+
+namespace SolraTor.Tests
+{
+    public class CycleGraphFormTests : IDisposable
+    {
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "cyc-" + Guid.NewGuid().ToString("N"));
+        readonly Form _mdi = new Form { IsMdiContainer = true };
+        readonly CycleGraphForm _form;
+        readonly List<DataViewerEventArgs> _schEvents = new List<DataViewerEventArgs>(), _editorEvents = new List<DataViewerEventArgs>();
+
+        public CycleGraphFormTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            Directory.CreateDirectory(_dir);
+            // As MainForm.OpenCycleGraph builds it.
+            _form = new CycleGraphForm(0, new GraphSet(), new GraphSetEx(1), true);
+            _form.MsgBoxCaption = "SolraTor";
+            _form.EnAlwaysOpenPath = false;
+            _form.AlwaysOpenPath = string.Empty;
+            _form.IVManPath = string.Empty;
+            _form.SchTempPath = Path.Combine(_dir, "SchTemp");
+            _form.UnitC = false;
+            _form.MdiParent = _mdi;
+            _form.OpenDataEditorClick += (s, e) => _editorEvents.Add((DataViewerEventArgs)e);
+            _form.OpenSchEditorClick += (s, e) => _schEvents.Add((DataViewerEventArgs)e);
+            _mdi.Show();
+            _form.Show();
+        }
+
+        public void Dispose()
+        {
+            _form.Dispose();
+            _mdi.Dispose();
+        }
+
+        // A cycle file: each cycle charges then discharges; its quantities grow with the cycle and the seed.
+        string CycleFile(string name, int seed, double weight)
+        {
+            string fn = Path.Combine(_dir, name);
+            var seq = new SeqDataSet("cyc.sch", null);
+            seq.SeqDataList.Add(new SeqData { Type = eSeqType.CCCC, Report = new TestReport { Name = name, CellWeight = weight } });
+            var w = new DataFileWriter();
+            Assert.True(w.Create(fn));
+            w.WriteHeader(new DataFileHeader { Version = "1.3.0.0", Model = "M", FileName = fn, StartTime = new DateTime(2024, 5, 6), SeqDataSet = seq });
+            w.WriteHeader(new DataHeader());
+            int t = 0;
+            for (int cyc = 1; cyc <= 4; cyc++)
+                for (int i = 0; i < 4; i++)
+                {
+                    bool chg = i < 2;
+                    w.WriteData(new UnitRawData
+                    {
+                        TestTime = TimeSpan.FromSeconds(++t), StepTime = TimeSpan.FromSeconds(i % 2 + 1), CycleTime = TimeSpan.FromSeconds(i + 1),
+                        StepIndex = chg ? 1 : 2, TotalStep = t, CycleIndex = cyc, IRangeString = "1A", Voltage = 3.0 + 0.1 * i + 0.01 * seed,
+                        Current = chg ? 1.0 : -1.0, ChargeQ = chg ? 0.1 * (i + 1) * cyc * seed : 0, DischargeQ = chg ? 0 : -0.05 * (i - 1) * cyc * seed,
+                    });
+                }
+            w.Close();
+            return fn;
+        }
+
+        static List<UnitReportCycleData> FileCycles(string fn)
+        {
+            var r = new DataFileReader(false);
+            Assert.True(r.Open(fn));
+            var list = new List<UnitReportCycleData>();
+            int res;
+            do
+            {
+                UnitReportGeneralData g; UnitReportCycleData c;
+                res = r.ReadDatas(out g, out c, true);
+                if (res != -2 && c != null) list.Add(c);
+            } while (res != -1);
+            r.Close();
+            return list;
+        }
+
+        T Get<T>(string field)
+        {
+            return (T)typeof(CycleGraphForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(_form);
+        }
+
+        C1FlexGrid Legend { get { return Get<C1FlexGrid>("c1FlexGridLegend"); } }
+
+        void Click(string button)
+        {
+            Get<ToolStripButton>(button).PerformClick();
+        }
+
+        void WaitIdle()
+        {
+            var top = Get<ToolStrip>("toolStrip_Top");
+            var until = DateTime.Now.AddSeconds(30);
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            } while ((!top.Enabled || Get<System.Collections.Hashtable>("_BgHashtable").Count > 0) && DateTime.Now < until);
+            Application.DoEvents();
+            Assert.True(top.Enabled, "the graph stayed busy");
+        }
+
+        void Load(params string[] files)
+        {
+            _form.LoadFiles(files);
+            WaitIdle();
+        }
+
+        // The plot of a file node on Y axis yIdx, as (x, y) pairs.
+        double[][] Plot(int file, int yIdx)
+        {
+            var plots = Legend.Nodes[file].Nodes.Select(n => (ScatterPlot)n.Row.UserData);
+            var graph = Get<ScatterGraph>("scGraph");
+            ScatterPlot plot = plots.Single(p => p.YAxis == graph.YAxes[yIdx]);
+            return new[] { plot.GetXData(), plot.GetYData() };
+        }
+
+        void SelectFile(int file)
+        {
+            Legend.Row = Legend.Nodes[file].Row.Index;
+        }
+
+        // Runs answer on the first open form of type T while a modal dialog started by act is up.
+        static void WithDialog(Func<Form, bool> answer, Action act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (answer(f)) { timer.Stop(); return; }
+            };
+            timer.Start();
+            act();
+            timer.Stop();
+        }
+
+        static bool IsForm(Form f, string typeName)
+        {
+            return f.GetType().Name == typeName && f.Visible;
+        }
+
+        static void Press(Form f, string button)
+        {
+            ((Button)f.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+        }
+
+        // Types the name into the program's save dialog (Mono's managed file dialog) and presses Save.
+        static bool AnswerSaveDialog(Form f, string path)
+        {
+            if (!IsForm(f, "DialogForm")) return false;
+            object dlg = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+            ((ComboBox)field("fileNameComboBox")).Text = path;
+            ((Button)field("openSaveButton")).PerformClick();
+            return true;
+        }
+
+        class Near : IEqualityComparer<double>
+        {
+            public bool Equals(double x, double y) { return Math.Abs(x - y) <= 1e-9 * Math.Max(1, Math.Abs(x)); }
+            public int GetHashCode(double d) { return 0; }
+        }
+
+        [Fact]
+        public void TwoCycleFilesAreListedAndPlotTheirChargePerCycle()
+        {
+            string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 2, 1);
+            Load(a, b);
+
+            Assert.Equal(2, Legend.Nodes.Length);
+            Assert.Equal("a.wrd", Legend.Nodes[0].Data.ToString());
+            Assert.Equal("b.wrd", Legend.Nodes[1].Data.ToString());
+            foreach (var file in new[] { 0, 1 })
+            {
+                List<UnitReportCycleData> cycles = FileCycles(file == 0 ? a : b);
+                double[][] chq = Plot(file, 0), dchq = Plot(file, 1);
+                Assert.Equal(cycles.Select(c => (double)c.CycleNo), chq[0]);
+                Assert.Equal(cycles.Select(c => c.ChgQ), chq[1]);
+                Assert.Equal(cycles.Select(c => c.DChgQ), dchq[1]);
+            }
+            Assert.NotEqual(Plot(0, 0)[1], Plot(1, 0)[1]);
+        }
+
+        [Fact]
+        public void AxisChoiceAndSpecificCurrentChangeThePlottedValues()
+        {
+            string a = CycleFile("a.wrd", 1, 2);
+            Load(a);
+            List<UnitReportCycleData> cycles = FileCycles(a);
+
+            // The user picks Dch Wh for Y1.
+            var y1 = Get<ToolStripComboBox>("tscbY1Axis");
+            y1.SelectedItem = y1.Items.Cast<AxisFormat>().Single(f => f.Name[0] == "Dch Wh");
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(y1.ComboBox, new object[] { EventArgs.Empty });
+            WaitIdle();
+            Assert.Equal(cycles.Select(c => c.DChgEgy), Plot(0, 0)[1]);
+
+            // Specific current: per gram of the file's cell weight (2), then of the weight typed in (4).
+            Click("tsbtnSelectSpecificCurrent");
+            Click("tsbtnRedraw");
+            WaitIdle();
+            Assert.Equal("Dch Wh (Wh/g)", Get<ScatterGraph>("scGraph").YAxes[0].Caption);
+            Assert.Equal(cycles.Select(c => c.DChgEgy / 2), Plot(0, 0)[1]);
+
+            WithDialog(f =>
+            {
+                if (!IsForm(f, "CurrentModeForm")) return false;
+                var grid = (DataGridView)f.Controls["dgvValues"];
+                Assert.Equal(2.0, double.Parse((string)grid.Rows[0].Cells[1].Value));
+                grid.Rows[0].Cells[1].Value = "4";
+                Press(f, "btnOK");
+                return true;
+            }, () => Click("tsbtnSelectSpecificCurrent"));
+            Click("tsbtnRedraw");
+            WaitIdle();
+            Assert.Equal(cycles.Select(c => c.DChgEgy / 4), Plot(0, 0)[1]);
+            Assert.Equal(cycles.Select(c => c.DChgQ / 4), Plot(0, 1)[1]);
+        }
+
+        [Fact]
+        public void SaveAsTextWritesThePlottedColumns()
+        {
+            string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 3, 1);
+            Load(a, b);
+            string txt = Path.Combine(_dir, "out.txt");
+
+            WithDialog(f =>
+            {
+                if (IsForm(f, "GraphDataConvTextForm")) { Press(f, "btnOK"); return false; }
+                return AnswerSaveDialog(f, txt);
+            }, () => Click("tsbtnGeneralSaveAsTextFile"));
+            WaitIdle();
+
+            string[] lines = File.ReadAllLines(txt);
+            foreach (string fn in new[] { a, b })
+            {
+                int at = Array.IndexOf(lines, fn);
+                Assert.True(at >= 0, fn);
+                Assert.Equal(new[] { "Cycle No.", "Ch Q (Ah)", "Dch Q (Ah)" }, lines[at + 1].Split('\t').Select(s => s.Trim()));
+                List<UnitReportCycleData> cycles = FileCycles(fn);
+                for (int i = 0; i < cycles.Count; i++)
+                {
+                    double[] row = lines[at + 2 + i].Split('\t').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+                    Assert.Equal(new[] { cycles[i].CycleNo, cycles[i].ChgQ, cycles[i].DChgQ }, row, new Near());
+                }
+                Assert.Equal("", lines[at + 2 + cycles.Count]);
+            }
+        }
+
+        [Fact]
+        public void ScheduleAndDataEditorActionsRaiseTheirEventsWithTheSelectedFile()
+        {
+            string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 2, 1);
+            Load(a, b);
+            SelectFile(1);
+
+            Click("tsbtnGeneralViewScheduleInfor");
+            DataViewerEventArgs sch = _schEvents.Single();
+            Assert.True(sch.View);
+            Assert.False(sch.Modify);
+            SeqDataSet saved = SeqDataSet.Open(sch.SchFileName);
+            Assert.Equal("b.wrd", saved.SeqDataList[0].Report.Name);
+
+            Click("tsbtnGeneralDataEditor");
+            Assert.Equal(b, _editorEvents.Single().DataFileName);
+        }
+
+        [Fact]
+        public void UnloadRemovesTheFilesPlotsAndLegendRow()
+        {
+            string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 2, 1);
+            Load(a, b);
+            var graph = Get<ScatterGraph>("scGraph");
+            var bPlots = Legend.Nodes[1].Nodes.Select(n => (ScatterPlot)n.Row.UserData).ToList();
+            SelectFile(0);
+
+            Click("tsbtnGeneralUnloadData");
+
+            Assert.Single(Legend.Nodes);
+            Assert.Equal("b.wrd", Legend.Nodes[0].Data.ToString());
+            Assert.Equal(bPlots, graph.Plots.Cast<ScatterPlot>().ToList());
+        }
+    }
+}
