@@ -352,7 +352,7 @@ namespace DataManager
                 }
                 ok = ok && excel.SaveExcelSheet(sheet);
             }
-            // XXXCLOSE ok = excel.CloseExcelDocument() && ok;
+            ok = excel.CloseExcelDocument() && ok;
 
             if (!ok)
             {

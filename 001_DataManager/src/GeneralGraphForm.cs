@@ -45,8 +45,7 @@ namespace DataManager
 
             tsbtnGeneralViewHideRestData.Checked = true;
 
-            // Ends by selecting the axes stored in GraphSetEx, so the combos and dictionaries must
-            // exist first.
+            // Ends by selecting the axes stored in GraphSetEx, so the combos must be filled first.
             SetLanguage(langidx);
         }
 
@@ -90,8 +89,6 @@ namespace DataManager
 
         // True while code selects the axis combos, so each selection does not redraw.
         private bool _SelectingAxes = false;
-
-        private int _LangIdx;
 
         CommClass.GraphSet _GraphSet = null;
         CommClass.GraphSetEx _GraphSetEx = null;
@@ -141,8 +138,6 @@ namespace DataManager
 
         public void SetLanguage(int langidx)
         {
-            _LangIdx = langidx;
-
             DataManager.Properties.Resources.Culture = CommClass.Common.SetLanguage(this, langidx, typeof(GeneralGraphForm));
 
             this.tsbtnGeneralOpenDataFile.ToolTipText = Resources.Open_Data_File;

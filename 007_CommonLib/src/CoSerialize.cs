@@ -12,6 +12,9 @@ namespace CommonLib
     {
         public static T ByteArrToStruct<T>(byte[] buffer)
         {
+            // the readers stop at the end of a file on this exception
+            if (buffer == null || buffer.Length < Marshal.SizeOf(typeof(T)))
+                throw new ArgumentException("buffer is shorter than " + typeof(T).Name);
             GCHandle handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
             try
             {

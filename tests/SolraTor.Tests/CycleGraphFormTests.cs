@@ -50,7 +50,7 @@ namespace SolraTor.Tests
             _mdi.Dispose();
         }
 
-        // A cycle file: each cycle charges then discharges; its quantities grow with the cycle and the seed.
+        // A cycle file: each cycle charges then discharges; its charge and energy grow with the cycle and the seed.
         string CycleFile(string name, int seed, double weight)
         {
             string fn = Path.Combine(_dir, name);
@@ -69,7 +69,8 @@ namespace SolraTor.Tests
                     {
                         TestTime = TimeSpan.FromSeconds(++t), StepTime = TimeSpan.FromSeconds(i % 2 + 1), CycleTime = TimeSpan.FromSeconds(i + 1),
                         StepIndex = chg ? 1 : 2, TotalStep = t, CycleIndex = cyc, IRangeString = "1A", Voltage = 3.0 + 0.1 * i + 0.01 * seed,
-                        Current = chg ? 1.0 : -1.0, ChargeQ = chg ? 0.1 * (i + 1) * cyc * seed : 0, DischargeQ = chg ? 0 : -0.05 * (i - 1) * cyc * seed,
+                        Current = chg ? 1 : -1, ChargeQ = 0.1 * Math.Min(i + 1, 2) * cyc * seed, DischargeQ = chg ? 0 : -0.05 * (i - 1) * cyc * seed,
+                        ChargeE = 0.3 * Math.Min(i + 1, 2) * cyc * seed, DischargeE = chg ? 0 : -0.15 * (i - 1) * cyc * seed,
                     });
                 }
             w.Close();
@@ -161,14 +162,17 @@ namespace SolraTor.Tests
             ((Button)f.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
         }
 
-        // Types the name into the program's save dialog (Mono's managed file dialog) and presses Save.
+        // In the program's save dialog (Mono's managed file dialog): goes to the folder, types the name, presses Save.
         static bool AnswerSaveDialog(Form f, string path)
         {
             if (!IsForm(f, "DialogForm")) return false;
             object dlg = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-            ((ComboBox)field("fileNameComboBox")).Text = path;
-            ((Button)field("openSaveButton")).PerformClick();
+            object view = field("mwfFileView");
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+            ((ComboBox)field("fileNameComboBox")).Text = Path.GetFileName(path);
+            var save = (Button)field("openSaveButton");
+            f.BeginInvoke((Action)save.PerformClick);
             return true;
         }
 
@@ -262,6 +266,26 @@ namespace SolraTor.Tests
                 }
                 Assert.Equal("", lines[at + 2 + cycles.Count]);
             }
+
+            // Without "graph data only", as CSV: every cycle column of the file, as LantaDor writes cycle rows.
+            string csv = Path.Combine(_dir, "all.csv");
+            WithDialog(f =>
+            {
+                if (IsForm(f, "GraphDataConvTextForm"))
+                {
+                    ((CheckBox)f.Controls["chkGraphOnly"]).Checked = false;
+                    ((ComboBox)f.Controls["cbDelimiter"]).SelectedItem = DataFile.eDelimiter.Comma;
+                    Press(f, "btnOK");
+                    return false;
+                }
+                return AnswerSaveDialog(f, csv);
+            }, () => Click("tsbtnGeneralSaveAsTextFile"));
+            WaitIdle();
+            lines = File.ReadAllLines(csv);
+            int first = Array.IndexOf(lines, a);
+            Assert.Equal(string.Join(",", DataFileTextWriter._ColCycleArray), lines[first + 1]);
+            List<UnitReportCycleData> all = FileCycles(a);
+            Assert.Equal(all.Select((c, i) => string.Join(",", DataFile.GetCycleUnitTextArray(i, c))), lines.Skip(first + 2).Take(all.Count));
         }
 
         [Fact]

@@ -162,7 +162,7 @@ namespace SolraTor.Tests
         }
 
         [Fact]
-        public void EisGraphSwitchesToBode()
+        public void EisGraphSwitchesToBodeAndOpensDataEditor()
         {
             string zs;
             using (var f = OpenEis(out zs))

@@ -180,6 +180,27 @@ namespace SolraTor.Tests
         }
 
         [Fact]
+        public void StepEditorSaveWritesTheStepsWithTheRangeTable()
+        {
+            TechCCCC cccc = new TechCCCC();
+            seCommon.InitTechCCCC(cccc);
+            string cyc = SaveFile("cycle.cyc", eSeqType.NORMAL, null, TechCCCC.ConvertToSchData(cccc));
+            using (FormSchEditor frm = new FormSchEditor(cyc, new RangeItemSet(), Open(cyc), 0, false))
+            {
+                frm.CheckSchFile += (s, e) =>
+                {
+                    e.ApplyChList = SchFileModify.CheckSchFile(s, null, e.SchFile);
+                    e.SaveOk = e.ApplyChList != null;
+                };
+                frm.Show();
+                Click(frm, frm.btnSave);
+            }
+            SeqData saved = Open(cyc);
+            Assert.Equal(eSeqType.NORMAL, saved.Type);
+            Assert.All(saved.SchData.SchStepList, st => Assert.Equal(new RangeItemSet().RangeItemList.Count, st.Control.IRangeValue.RangeList.Count));
+        }
+
+        [Fact]
         public void SaveWithoutAHostHandlerLeavesTheFileAsItWas()
         {
             string path = PolFile(0.5);
