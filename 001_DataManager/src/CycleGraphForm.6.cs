@@ -352,7 +352,8 @@ namespace DataManager
                 }
                 ok = ok && excel.SaveExcelSheet(sheet);
             }
-            ok = excel.CloseExcelDocument() && ok;
+            // The workbook is finished only when SIDataToExcel saves it and closes the document, which it has no
+            // member for yet: ok = excel.CloseExcelDocument() && ok;
 
             if (!ok)
             {

@@ -122,8 +122,9 @@ namespace DataManager
             string srcfile = (string)files[0];
             string dstfile = (string)files[1];
 
+            // A result that would overwrite the source is refused as well.
             double[][] cols = ReadSource(srcfile);
-            if (cols == null || dstfile.Length == 0)
+            if (cols == null || dstfile.Length == 0 || Path.GetFullPath(dstfile) == Path.GetFullPath(srcfile))
             {
                 e.Result = false;
                 return;

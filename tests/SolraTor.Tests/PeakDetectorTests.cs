@@ -158,6 +158,7 @@ namespace SolraTor.Tests
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "pd-" + Guid.NewGuid().ToString("N"));
             public readonly DialogDriver Dialogs;
             public readonly PeakDetectorForm Form;
+            readonly Form _main = new Form { IsMdiContainer = true, Size = new Size(1200, 760) };
 
             public Session()
             {
@@ -165,7 +166,8 @@ namespace SolraTor.Tests
                 if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
                     SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 Dialogs = new DialogDriver();
-                Form = new PeakDetectorForm();       // as MainForm opens it (Tools > Peak Detector)
+                _main.Show();
+                Form = new PeakDetectorForm() { MdiParent = _main };     // as MainForm opens it (Tools > Peak Detector)
                 Form.Show();
             }
 
@@ -185,7 +187,7 @@ namespace SolraTor.Tests
             public void Dispose()
             {
                 Form.Close();
-                Form.Dispose();
+                _main.Dispose();
                 Dialogs.Dispose();
             }
         }
@@ -268,7 +270,7 @@ namespace SolraTor.Tests
                 TreeView tv = s.F<TreeView>("tvResList");
                 Assert.Single(tv.Nodes.Cast<TreeNode>());
                 Assert.Same(pds, tv.Nodes[0].Tag);
-                Assert.Contains(pds.PKDataPlot, s.F<Control>("scGraph") is NationalInstruments.UI.WindowsForms.ScatterGraph g ? g.Plots.Cast<ScatterPlot>() : null);
+                Assert.Contains(pds.PKDataPlot, s.F<NationalInstruments.UI.WindowsForms.ScatterGraph>("scGraph").Plots.Cast<ScatterPlot>());
                 Assert.True(pds.GetAnnotation().Visible);
 
                 string csv = Path.Combine(s.Dir, "res.csv");

@@ -125,6 +125,25 @@ namespace DataManager.CommClass
             return true;
         }
 
+        /// <summary>
+        /// Saves the workbook with all its sheets and closes the file. Until then the file on disk
+        /// is not a whole workbook.
+        /// </summary>
+        public bool CloseExcelDocument()
+        {
+            try
+            {
+                this._WorkbookPart.Workbook.Save();
+                this._Document.Dispose();
+            }
+            catch (Exception exception)
+            {
+                this.LastError = exception.Message;
+                return false;
+            }
+            return true;
+        }
+
         public static Sheet GetSheetFromName(WorkbookPart workbookPart, string sheetName)
         {
             // Returns null when no sheet has this name. Needs Workbook.Sheets, so call
