@@ -352,8 +352,7 @@ namespace DataManager
                 }
                 ok = ok && excel.SaveExcelSheet(sheet);
             }
-            // The workbook is finished only when SIDataToExcel saves it and closes the document, which it has no
-            // member for yet: ok = excel.CloseExcelDocument() && ok;
+            ok = excel.CloseExcelDocument() && ok;
 
             if (!ok)
             {

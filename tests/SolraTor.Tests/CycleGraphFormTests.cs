@@ -289,6 +289,28 @@ namespace SolraTor.Tests
         }
 
         [Fact]
+        public void ExportToExcelWritesOneSheetOfPlottedColumnsPerFile()
+        {
+            string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 3, 1);
+            Load(a, b);
+            string xlsx = Path.Combine(_dir, "out.xlsx");
+
+            WithDialog(f => AnswerSaveDialog(f, xlsx), () => Click("tsbtnGeneralExportToExcel"));
+
+            using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(xlsx, false))
+            {
+                var sheets = doc.WorkbookPart.Workbook.Sheets.Elements<DocumentFormat.OpenXml.Spreadsheet.Sheet>().ToList();
+                Assert.Equal(new[] { "1 a", "2 b" }, sheets.Select(x => x.Name.Value));
+                var part = (DocumentFormat.OpenXml.Packaging.WorksheetPart)doc.WorkbookPart.GetPartById(sheets[1].Id);
+                string[][] rows = part.Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>()
+                    .Select(r => r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.CellValue.Text).ToArray()).ToArray();
+                Assert.Equal(new[] { "Cycle No.", "Ch Q (Ah)", "Dch Q (Ah)" }, rows[0]);
+                List<UnitReportCycleData> cycles = FileCycles(b);
+                Assert.Equal(cycles.Select(c => c.ChgQ), rows.Skip(1).Select(r => double.Parse(r[1], CultureInfo.InvariantCulture)), new Near());
+            }
+        }
+
+        [Fact]
         public void ScheduleAndDataEditorActionsRaiseTheirEventsWithTheSelectedFile()
         {
             string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 2, 1);

@@ -159,12 +159,14 @@ namespace SolraTor.Tests
             public readonly DialogDriver Dialogs;
             public readonly PeakDetectorForm Form;
             readonly Form _main = new Form { IsMdiContainer = true, Size = new Size(1200, 760) };
+            readonly SynchronizationContext _context;
 
             public Session()
             {
                 Directory.CreateDirectory(Dir);
-                if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                // The background open reports back through the UI thread's message loop.
+                _context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 Dialogs = new DialogDriver();
                 _main.Show();
                 Form = new PeakDetectorForm() { MdiParent = _main };     // as MainForm opens it (Tools > Peak Detector)
@@ -189,6 +191,7 @@ namespace SolraTor.Tests
                 Form.Close();
                 _main.Dispose();
                 Dialogs.Dispose();
+                SynchronizationContext.SetSynchronizationContext(_context);
             }
         }
 

@@ -76,7 +76,7 @@ namespace SolraTor.Tests
             return Path.GetDirectoryName(LantaDorTests.TempFile("x"));
         }
 
-        static DataSplitForm SplitForm(string src, out Row row)
+        static DataSplitForm SplitForm(string src, out Row row, bool stop = false)
         {
             // As MainForm's Tools > Split Data Files > By Cycle opens it.
             var f = new DataSplitForm(0) { MsgBoxCaption = "SolraTor", DefaultDataFolder = string.Empty };
@@ -86,6 +86,8 @@ namespace SolraTor.Tests
                 .Invoke(f, new object[] { true, new StatusString(0, eConvStatus.IDLE), src, dst });
             row = Field<C1.Win.C1FlexGrid.C1FlexGrid>(f, "fileListFlexGrid").Rows[1];
             Field<ToolStripButton>(f, "tsbtnStartConvert").PerformClick();
+            if (stop)
+                Field<ToolStripButton>(f, "tsbtnStopConvert").PerformClick();
             var worker = Field<BackgroundWorker>(f, "bgWorkerConv");
             Pump(() => !worker.IsBusy && Field<ToolStripButton>(f, "tsbtnStartConvert").Enabled);
             return f;
@@ -104,6 +106,16 @@ namespace SolraTor.Tests
             Assert.Equal(new[] { 3.1, 3.2, 3.3 }, c1.Select(r => r.Voltage));
             Assert.Equal(new[] { -0.1, -0.2 }, c2.Select(r => r.Current));
             Assert.All(c2, r => Assert.Equal(2, r.CycleIndex));
+        }
+
+        [Fact]
+        public void SplitByCycleStopCancelsTheRun()
+        {
+            string dir = NewDir();
+            string src = WriteWrd(Path.Combine(dir, "big.wrd"), Enumerable.Range(0, 20000).Select(k => (k / 10, 0.1, 3.0)).ToArray());
+            Row row;
+            using (SplitForm(src, out row, true))
+                Assert.Equal("USERSTOP", ((StatusString)row[2]).GetStatus());
         }
 
         [Fact]
