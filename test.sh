@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 dotnet build SolraTor.sln -c Debug -nologo -v q || exit 1
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
-xvfb-run -a mono "$runner" tests/SolraTor.Tests/bin/Debug/net48/SolraTor.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
+timeout 1800 xvfb-run -a mono "$runner" tests/SolraTor.Tests/bin/Debug/net48/SolraTor.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 line=$(grep -E "^=== TEST EXECUTION SUMMARY ===|Total: [0-9]+" "$out" | grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" | tail -1)
 rm -f "$out"

@@ -135,8 +135,12 @@ namespace SolraTor.Tests
                             ((Button)Get(fd, "cancelButton")).PerformClick();
                             continue;
                         }
-                        ((ComboBox)Get(fd, "fileNameComboBox")).Text = Files.Dequeue();
-                        ((Button)Get(fd, "openSaveButton")).PerformClick();
+                        // go to the file's folder first: the dialog starts in the last folder Mono remembers, which may be gone
+                        string path = Files.Dequeue();
+                        object view = Get(fd, "mwfFileView");
+                        view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+                        ((ComboBox)Get(fd, "fileNameComboBox")).Text = Path.GetFileName(path);
+                        f.BeginInvoke((Action)((Button)Get(fd, "openSaveButton")).PerformClick);
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
                     {
