@@ -709,10 +709,13 @@ namespace DataManager
             DataFileHeader FileHeader = (DataFileHeader)rowparam[1];
             DataHeader DataHeader = (DataHeader)rowparam[2];
             MakeGraphData mgdata = (MakeGraphData)rowparam[4];
-            // One scatter plot is made for each Y series in the file's graph data.
+            // One scatter plot is made for each Y series in the file's graph data that holds
+            // points ("None" axes hold none).
             for (int i = 0; i < mgdata.GraphDataXY.DataYList.Count; i++)
             {
-                DrawPlotItem(node, mgdata.RemakeGraphDataList(i), i);
+                GraphDataList list = mgdata.RemakeGraphDataList(i);
+                if (list.Count > 0)
+                    DrawPlotItem(node, list, i);
             }
             SetProgress(c1FlexGridLegend, node.Row, new StatusString(100, Path.GetFileName(filename)));
         }

@@ -200,6 +200,10 @@ namespace SolraTor.Tests
                 Assert.Equal(cycles.Select(c => c.DChgQ), dchq[1]);
             }
             Assert.NotEqual(Plot(0, 0)[1], Plot(1, 0)[1]);
+            // "None" axes add no plot, and the Y axes are ranged over the plotted charge
+            Assert.Equal(4, Get<ScatterGraph>("scGraph").Plots.Count);
+            double top = Enumerable.Range(0, 2).SelectMany(f => Plot(f, 0)[1].Concat(Plot(f, 1)[1])).Max();
+            Assert.Equal(top * 1.1, Get<ScatterGraph>("scGraph").YAxes[0].Range.Maximum, 9);
         }
 
         [Fact]
