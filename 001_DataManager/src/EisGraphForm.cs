@@ -271,7 +271,8 @@ namespace DataManager
             AxisFormat format = new AxisFormat(name, _UnitC);
             axis.Caption = format.GetCaption();
             axis.MajorDivisions.LabelFormat = new FormatString(format.GraphFormatStringMode, format.GraphFormatString);
-            axis.MajorDivisions.GridVisible = _GraphSetEx.ViewGrid;
+            // The grid follows X and Y1 only, as in CycleGraphForm.
+            axis.MajorDivisions.GridVisible = _GraphSetEx.ViewGrid && (axis == scGraph.XAxes[0] || axis == scGraph.YAxes[0]);
             axis.ScaleType = log ? ScaleType.Logarithmic : ScaleType.Linear;
             axis.Visible = format.Visible;
             axis.Mode = AxisMode.AutoScaleLoose;

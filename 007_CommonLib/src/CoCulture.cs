@@ -22,7 +22,9 @@ namespace CommonLib
         {
             CultureInfo culture = GetCultureInfo(langIdx);
             ComponentResourceManager resources = new ComponentResourceManager(typeof(T));
+            System.Drawing.Size size = self.ClientSize;     // the window keeps the size it has now
             resources.ApplyResources(self, "$this", culture);
+            self.ClientSize = size;
             ApplyToChildren(resources, self, culture);
             return culture;
         }
@@ -31,7 +33,9 @@ namespace CommonLib
         {
             foreach (Control ctrl in parent.Controls)
             {
+                System.Drawing.Rectangle bounds = ctrl.Bounds;  // and so does each control
                 resources.ApplyResources(ctrl, ctrl.Name, culture);
+                ctrl.Bounds = bounds;
                 ToolStrip strip = ctrl as ToolStrip;
                 if (strip != null)
                     ApplyToItems(resources, strip.Items, culture);

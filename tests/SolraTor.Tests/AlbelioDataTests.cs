@@ -48,10 +48,10 @@ namespace SolraTor.Tests
                 Assert.Equal("SN3", RoundTrip(dir, cfg, (f, o) => SIConfig.SaveToFile(f, o), SIConfig.LoadFromFile).SysCfgList[3].SerialNo);
 
                 var lan = new AlbelioLanSet { AutoConnection = true };
-                lan.LanIpList.Add("10.0.0.5");
+                lan.LanIpList.Add("127.0.0.5");
                 lan = RoundTrip(dir, lan, AlbelioLanSet.SaveToFile, AlbelioLanSet.LoadFromFile);
                 Assert.True(lan.AutoConnection);
-                Assert.Equal("10.0.0.5", lan.LanIpList[0]);
+                Assert.Equal("127.0.0.5", lan.LanIpList[0]);
 
                 Assert.Equal(5000, RoundTrip(dir, new AlbelioUpsSet { SavingInterval = 5000 }, AlbelioUpsSet.SaveToFile, AlbelioUpsSet.LoadFromFile).SavingInterval);
 

@@ -204,6 +204,10 @@ namespace SolraTor.Tests
             Assert.Equal(4, Get<ScatterGraph>("scGraph").Plots.Count);
             double top = Enumerable.Range(0, 2).SelectMany(f => Plot(f, 0)[1].Concat(Plot(f, 1)[1])).Max();
             Assert.Equal(top * 1.1, Get<ScatterGraph>("scGraph").YAxes[0].Range.Maximum, 9);
+            // Zoom in, then Reset: back to that ranged view.
+            Get<ScatterGraph>("scGraph").ZoomAroundPoint(2f);
+            Click("tsbtnGeneralInitGraphSize");
+            Assert.Equal(top * 1.1, Get<ScatterGraph>("scGraph").YAxes[0].Range.Maximum, 9);
         }
 
         [Fact]

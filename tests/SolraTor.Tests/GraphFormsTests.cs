@@ -82,6 +82,8 @@ namespace SolraTor.Tests
                 Assert.Equal(Volts, plots[0].GetYData());
                 Assert.Equal(new[] { 0.5, 0.5, 0, 0.5 }, plots[1].GetYData());
                 Assert.Equal("Test time (s)", Field<ScatterGraph>(f, "scGraph").XAxes[0].Caption);
+                Assert.Equal("Eref (V)", Field<ScatterGraph>(f, "scGraph").YAxes[0].Caption);
+                Assert.False(Field<ScatterGraph>(f, "scGraph").YAxes[1].MajorDivisions.GridVisible);   // one grid, Y1's
             }
         }
 
@@ -174,6 +176,7 @@ namespace SolraTor.Tests
                 Assert.Equal(Math.Sqrt(0.6 * 0.6 + 0.2 * 0.2), graph.Plots[0].GetYData()[1], 12);
                 Assert.Equal(Math.Atan2(-0.2, 0.6) * 180 / Math.PI, graph.Plots[1].GetYData()[1], 9);
                 Assert.Equal(ScaleType.Logarithmic, graph.XAxes[0].ScaleType);
+                Assert.Equal(new[] { "Frequency (Hz)", "|Z| (Ω)" }, new[] { graph.XAxes[0].Caption, graph.YAxes[0].Caption });
 
                 DataViewerEventArgs editor = null;
                 f.OpenDataEditorClick += (s, e) => editor = (DataViewerEventArgs)e;

@@ -170,8 +170,10 @@ namespace SolraTor.Tests
         public void LanguageKorean_RelabelsMenus_EnglishRestores_ChoicePersists()
         {
             Start();
+            main.ClientSize = new System.Drawing.Size(900, 600);
             Item("koreanToolStripMenuItem").PerformClick();
             Assert.Equal("그래프(&G)", Item("graphGToolStripMenuItem").Text);
+            Assert.Equal(new System.Drawing.Size(900, 600), main.ClientSize);
             Assert.Equal("모든 창 닫기", Item("tsbtnCloseAllWindows").ToolTipText);
             main.Close();
 

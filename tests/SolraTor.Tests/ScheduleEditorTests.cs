@@ -122,6 +122,7 @@ namespace SolraTor.Tests
                 C1.Win.C1FlexGrid.C1FlexGrid grid = Get<C1.Win.C1FlexGrid.C1FlexGrid>(frm, "c1FlexGridStep");
                 Assert.Equal(Open(cyc).SchData.SchStepList.Count + 1, grid.Rows.Count);
                 Assert.Equal("1STEP", grid[1, 1]);
+                Assert.True(Get<Button>(frm, "btnSampCond0").Height >= 22);   // shorter, Mono draws no condition sign on it
             }
 
             TechPIV piv = new TechPIV();

@@ -31,6 +31,15 @@ namespace DataManager.CommClass
             { "Ch Vavg", new KeyValuePair<string, bool>("V", false) },
             { "Dch Vavg", new KeyValuePair<string, bool>("V", false) },
             { "Vavg", new KeyValuePair<string, bool>("V", false) },
+            { "Eref", new KeyValuePair<string, bool>("V", false) },
+            { "I", new KeyValuePair<string, bool>("A", false) },
+            { "|Q|", new KeyValuePair<string, bool>("Ah", true) },
+            { "Power", new KeyValuePair<string, bool>("W", true) },
+            { "Zre", new KeyValuePair<string, bool>("Ω", false) },
+            { "-Zim", new KeyValuePair<string, bool>("Ω", false) },
+            { "|Z|", new KeyValuePair<string, bool>("Ω", false) },
+            { "Phase", new KeyValuePair<string, bool>("°", false) },
+            { "Frequency", new KeyValuePair<string, bool>("Hz", false) },
         };
 
         private readonly string _BaseUnit;

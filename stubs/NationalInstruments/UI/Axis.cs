@@ -2,8 +2,8 @@
 // SolraTor code calls. Range is what ScatterGraph draws against. In AutoScaleLoose mode the range is fitted to the
 // data of the visible plots on the axis, widened to round numbers, whenever the graph's data has changed since the
 // last fit; a range set by code or by zoom/pan stays until then. In Fixed mode (the range shown when it was chosen)
-// it stays until set again. ResetZoomPan refits an AutoScaleLoose axis and gives a Fixed one back its range from
-// before zoom/pan.
+// it stays until set again. ResetZoomPan gives an axis back its range from before zoom/pan, or refits an
+// AutoScaleLoose one that has none.
 using System;
 using System.Drawing;
 
@@ -96,10 +96,10 @@ namespace NationalInstruments.UI
 
         internal void ResetView()
         {
-            if (_mode == AxisMode.AutoScaleLoose)
-                Fit();
-            else if (SavedRange != null)
+            if (SavedRange != null)
                 _range = SavedRange;
+            else if (_mode == AxisMode.AutoScaleLoose)
+                Fit();
             SavedRange = null;
         }
 
@@ -111,6 +111,7 @@ namespace NationalInstruments.UI
         private void Fit()
         {
             MarkCurrent();
+            SavedRange = null;
             double min, max;
             if (!Owner.DataBounds(this, out min, out max))
                 return;

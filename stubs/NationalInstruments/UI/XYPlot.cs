@@ -69,15 +69,21 @@ namespace NationalInstruments.UI
 
         public object Tag { get; set; }
 
-        public Color LineColor { get; set; }
+        // A change of look repaints the graph.
+        private Color _lineColor, _pointColor;
+        private LineStyle _lineStyle = LineStyle.Solid;
+        private float _lineWidth = 1F;
+        private PointStyle _pointStyle = PointStyle.None;
 
-        public LineStyle LineStyle { get; set; } = LineStyle.Solid;
+        public Color LineColor { get { return _lineColor; } set { _lineColor = value; Changed(); } }
 
-        public float LineWidth { get; set; } = 1F;
+        public LineStyle LineStyle { get { return _lineStyle; } set { _lineStyle = value; Changed(); } }
 
-        public Color PointColor { get; set; }
+        public float LineWidth { get { return _lineWidth; } set { _lineWidth = value; Changed(); } }
 
-        public PointStyle PointStyle { get; set; } = PointStyle.None;
+        public Color PointColor { get { return _pointColor; } set { _pointColor = value; Changed(); } }
+
+        public PointStyle PointStyle { get { return _pointStyle; } set { _pointStyle = value; Changed(); } }
 
         public bool ProcessSpecialValues { get; set; }
 

@@ -836,6 +836,7 @@ namespace ScheduleEditor.TechForm.Energy
                 BatCycle cycle = (BatCycle)row.UserData;
                 cycle.Charging.Value = tbChgValue.Value;
                 RefreshRow(row);
+                Changed();
             }
         }
 
