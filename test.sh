@@ -4,7 +4,8 @@ set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build SolraTor.sln -c Debug -nologo -v q || exit 1
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+pkgs=$(dotnet nuget locals global-packages --list | grep '^global-packages:' | sed 's/^global-packages: *//')
+runner="${pkgs%/}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
 timeout 1800 xvfb-run -a mono "$runner" tests/SolraTor.Tests/bin/Debug/net48/SolraTor.Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
