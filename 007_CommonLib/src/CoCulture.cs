@@ -20,8 +20,16 @@ namespace CommonLib
         /// </summary>
         public static CultureInfo SetLanguage<T>(Form self, int langIdx, object obj = null)
         {
+            return SetLanguage(self, langIdx, typeof(T), obj);
+        }
+
+        /// <summary>
+        /// The same, with the type whose resources apply given at run time.
+        /// </summary>
+        public static CultureInfo SetLanguage(Form self, int langIdx, System.Type resourceType, object obj = null)
+        {
             CultureInfo culture = GetCultureInfo(langIdx);
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(T));
+            ComponentResourceManager resources = new ComponentResourceManager(resourceType);
             System.Drawing.Size size = self.ClientSize;     // the window keeps the size it has now
             resources.ApplyResources(self, "$this", culture);
             self.ClientSize = size;
