@@ -161,7 +161,9 @@ namespace DataManager
             for (item = 1; item < fileListFlexGrid.Rows.Count; item++)
             {
                 Row row = fileListFlexGrid.Rows[item];
-                if ((bool)row[1])
+                // One worker splits one file at a time: the first checked row still IDLE starts,
+                // and the completion handler starts the next.
+                if ((bool)row[1] && ((StatusString)row[2]).Status == eConvStatus.IDLE)
                 {
                     string srcfile = (string)row[3];
                     // Rows whose source file is missing are skipped and keep their current status.
@@ -176,6 +178,7 @@ namespace DataManager
                         _DataConvTable[bgWorkerConv] = row;
 
                         EnableToolStripButton(true);
+                        return;
                     }
                 }
             }
@@ -383,6 +386,10 @@ namespace DataManager
             fileListFlexGrid.Refresh();
             // Buttons return to idle only once no worker is left in the table.
             _DataConvTable.Remove(worker);
+            if (!e.Cancelled)
+            {
+                tsbtnStartConvert_Click(worker, EventArgs.Empty);
+            }
 
             if (_DataConvTable.Count == 0)
             {

@@ -230,35 +230,54 @@ namespace SolraTor.Tests
             return n;
         }
 
-        static SplitBatchDataForm SplitForm(string src, out Row row)
+        // Opens Split by Batch as MainForm does (Tools > Split > By Batch) and adds the files as its Add does.
+        static SplitBatchDataForm SplitForm(out SolraTor.MainForm main, params string[] srcs)
         {
-            var f = new SplitBatchDataForm(0);
-            f.Show();
-            string dst = Path.Combine(Path.GetDirectoryName(src), Path.GetFileNameWithoutExtension(src) + "_split");
-            typeof(SplitBatchDataForm).GetMethod("AddRow", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(f, new object[] { true, new StatusString(0, eConvStatus.IDLE), src, dst });
-            row = Field<C1.Win.C1FlexGrid.C1FlexGrid>(f, "fileListFlexGrid").Rows[1];
+            main = new SolraTor.MainForm();
+            main.Show();
+            Field<ToolStripMenuItem>(main, "byBatchToolStripMenuItem").PerformClick();
+            var f = (SplitBatchDataForm)Assert.Single(main.MdiChildren);
+            foreach (string src in srcs)
+            {
+                string dst = Path.Combine(Path.GetDirectoryName(src), Path.GetFileNameWithoutExtension(src) + "_split");
+                typeof(SplitBatchDataForm).GetMethod("AddRow", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(f, new object[] { true, new StatusString(0, eConvStatus.IDLE), src, dst });
+            }
             return f;
         }
 
+        static void RunSplit(SplitBatchDataForm f, bool stop)
+        {
+            Field<ToolStripButton>(f, "tsbtnStartConvert").PerformClick();
+            if (stop) Field<ToolStripButton>(f, "tsbtnStopConvert").PerformClick();
+            var worker = Field<System.ComponentModel.BackgroundWorker>(f, "bgWorkerConv");
+            Pump(() => !worker.IsBusy && Field<System.Collections.Hashtable>(f, "_DataConvTable").Count == 0);
+        }
+
         [Fact]
-        public void SplitByBatchWritesOneFilePerScheduleAndMarksTheRowComplete()
+        public void SplitByBatchSplitsEveryCheckedFileIntoOneFilePerSchedule()
         {
             string dir = TempDir();
             var task = (stDefTaskInfo)Alloc(new stDefTaskInfo());
             string src = WriteSm(Path.Combine(dir, "run.sdo"), new[] { "stepA.sch", "stepB.sch" }, task, (1, 0), (2, 0), (3, 1), (4, 0), (5, 1));
-            Row row;
-            using (var f = SplitForm(src, out row))
+            string src2 = WriteSm(Path.Combine(dir, "two.sdo"), new[] { "x.sch", "y.sch" }, task, (1, 1), (2, 0));
+            SolraTor.MainForm main;
+            using (var f = SplitForm(out main, src, src2))
+            using (main)
             {
-                Field<ToolStripButton>(f, "tsbtnStartConvert").PerformClick();
-                var worker = Field<System.ComponentModel.BackgroundWorker>(f, "bgWorkerConv");
-                Pump(() => !worker.IsBusy && Field<System.Collections.Hashtable>(f, "_DataConvTable").Count == 0);
-                var status = (StatusString)row[2];
-                Assert.Equal(100, status.Value);
-                Assert.Equal("COMPLETE", status.GetStatus());
+                RunSplit(f, false);
+                var rows = Field<C1.Win.C1FlexGrid.C1FlexGrid>(f, "fileListFlexGrid").Rows;
+                foreach (int r in new[] { 1, 2 })
+                {
+                    var status = (StatusString)rows[r][2];
+                    Assert.Equal(100, status.Value);
+                    Assert.Equal("COMPLETE", status.GetStatus());
+                }
             }
             Assert.Equal(3, CountSmRecords(Path.Combine(dir, "run_split", "run(stepA).sdo")));
             Assert.Equal(2, CountSmRecords(Path.Combine(dir, "run_split", "run(stepB).sdo")));
+            Assert.Equal(1, CountSmRecords(Path.Combine(dir, "two_split", "two(x).sdo")));
+            Assert.Equal(1, CountSmRecords(Path.Combine(dir, "two_split", "two(y).sdo")));
         }
 
         [Fact]
@@ -268,14 +287,16 @@ namespace SolraTor.Tests
             var task = (stDefTaskInfo)Alloc(new stDefTaskInfo());
             string src = WriteSm(Path.Combine(dir, "big.sdo"), new[] { "a.sch", "b.sch" }, task,
                 Enumerable.Range(1, 20000).Select(i => ((double)i, (ushort)(i % 2))).ToArray());
-            Row row;
-            using (var f = SplitForm(src, out row))
+            string src2 = WriteSm(Path.Combine(dir, "next.sdo"), new[] { "a.sch" }, task, (1, 0));
+            SolraTor.MainForm main;
+            using (var f = SplitForm(out main, src, src2))
+            using (main)
             {
-                Field<ToolStripButton>(f, "tsbtnStartConvert").PerformClick();
-                Field<ToolStripButton>(f, "tsbtnStopConvert").PerformClick();
-                var worker = Field<System.ComponentModel.BackgroundWorker>(f, "bgWorkerConv");
-                Pump(() => !worker.IsBusy && Field<System.Collections.Hashtable>(f, "_DataConvTable").Count == 0);
-                Assert.Equal("USERSTOP", ((StatusString)row[2]).GetStatus());
+                RunSplit(f, true);
+                var rows = Field<C1.Win.C1FlexGrid.C1FlexGrid>(f, "fileListFlexGrid").Rows;
+                Assert.Equal("USERSTOP", ((StatusString)rows[1][2]).GetStatus());
+                // The stopped run starts no further file.
+                Assert.Equal("IDLE", ((StatusString)rows[2][2]).GetStatus());
                 Assert.True(Field<ToolStripButton>(f, "tsbtnStartConvert").Enabled);
             }
         }

@@ -13,6 +13,7 @@ namespace DataManager.CommClass
 
         public eConvStatus Status
         {
+            get { return _Status; }
             set { _Status = value; _Text = null; }
         }
 
