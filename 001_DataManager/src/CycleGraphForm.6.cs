@@ -372,10 +372,8 @@ namespace DataManager
 
         private void tsbtnCopyGraphToClipboard_Click(object sender, EventArgs e)
         {
-            using (Bitmap bmp = GetGraphImage())
-            {
-                Clipboard.SetImage(bmp);
-            }
+            // Not disposed: the clipboard keeps the picture and hands it out when it is pasted.
+            Clipboard.SetImage(GetGraphImage());
         }
 
         private void tsbtnPrintGraph_Click(object sender, EventArgs e)
