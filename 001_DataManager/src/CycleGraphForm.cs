@@ -479,6 +479,9 @@ namespace DataManager
         private void FormCycleGraph_Load(object sender, EventArgs e)
         {
             InitToolStrip();
+            // Mono lays the strip out first while the form is not shown yet, then moves more buttons
+            // than needed into the overflow and keeps drawing them there; lay it out again now.
+            toolStrip_Top.PerformLayout();
 
             // Legend FlexGrid 패턴 paint 준비
             Color col = Color.FromArgb(150, c1FlexGridLegend.Styles.Normal.ForeColor);

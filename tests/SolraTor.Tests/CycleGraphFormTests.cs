@@ -319,6 +319,39 @@ namespace SolraTor.Tests
         }
 
         [Fact]
+        public void CopyPutsAPictureOfTheGraphOnTheClipboard()
+        {
+            Load(CycleFile("a.wrd", 1, 1), CycleFile("b.wrd", 2, 1));
+            Click("tsbtnGeneralCopyGraphToClipboard");
+            // Answering a reader serializes the picture the clipboard holds; a disposed picture throws here.
+            Assert.True(Clipboard.ContainsImage());
+            // Mono's GetImage reads no picture back in the same program, so the held picture is read directly.
+            object held = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Clipboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var img = (System.Drawing.Image)held.GetType().GetMethod("GetImage").Invoke(held, null);
+            Assert.Equal(Get<ScatterGraph>("scGraph").Size, img.Size);
+        }
+
+        [Fact]
+        public void TopToolbarOpenedFromMainFormShowsItsButtonsInOneRow()
+        {
+            using (var main = new SolraTor.MainForm())
+            {
+                main.Show();
+                ((ToolStripMenuItem)typeof(SolraTor.MainForm).GetField("cycleGraphToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).PerformClick();
+                Application.DoEvents();
+                var form = main.MdiChildren.OfType<CycleGraphForm>().Single();
+                var top = (ToolStrip)typeof(CycleGraphForm).GetField("toolStrip_Top", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var placed = top.Items.Cast<ToolStripItem>().Where(i => i.Available && i.Placement == ToolStripItemPlacement.Main && i.Width > 0).ToList();
+                Assert.Contains(placed, i => i.Name == "tsbtnGeneralPrintGraph");
+                foreach (ToolStripItem i in placed)
+                {
+                    Assert.True(top.ClientRectangle.Contains(i.Bounds), i.Name + " " + i.Bounds);
+                    Assert.DoesNotContain(placed, o => o != i && o.Bounds.IntersectsWith(i.Bounds));
+                }
+            }
+        }
+
+        [Fact]
         public void ScheduleAndDataEditorActionsRaiseTheirEventsWithTheSelectedFile()
         {
             string a = CycleFile("a.wrd", 1, 1), b = CycleFile("b.wrd", 2, 1);
