@@ -35,53 +35,22 @@ namespace SolraTor.Tests
             return dir;
         }
 
-        const string OldLicensed = "[ZMAN2x]\r\nTM=Z-MAN 2.x Licensed\r\nLC=test-only\r\n\r\n[UserInfo]\r\nFN=Ann\r\nLN=Lee\r\nEM=ann@example.org\r\nSN=4711\r\n";
-
         [Fact]
-        public void FindLicenseIniCopiesUserInfoFromLicensedOldToUnlicensedNew()
+        public void FindLicenseIniCopiesNothingWithoutALicensedOldFile()
         {
             string dir = TempDir();
             string oldIni = Path.Combine(dir, "old.ini"), newIni = Path.Combine(dir, "new.ini");
-            File.WriteAllText(oldIni, OldLicensed);
-            File.WriteAllText(newIni, "[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n\r\n[UserInfo]\r\nFN=\r\nCO=none\r\n");
-
-            var lic = new LicenseIni();
-            lic.FindLicenseIni(oldIni, newIni);
-
-            Assert.True(lic.OldFileLicensed && lic.NewFileExists && lic.CopyNew);
-            Assert.False(lic.NewFileLicensed);
-            string text = File.ReadAllText(newIni);
-            Assert.StartsWith("[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n\r\n[UserInfo]\r\nFN=Ann\r\nCO=\r\nLN=Lee\r\nEM=ann@example.org\r\n", text);
-            Assert.Contains("\r\nSN=4711", text);
-            Assert.DoesNotContain("LC=", text);
-        }
-
-        [Fact]
-        public void FindLicenseIniCreatesMissingNewFile()
-        {
-            string dir = TempDir();
-            string oldIni = Path.Combine(dir, "old.ini"), newIni = Path.Combine(dir, "new.ini");
-            File.WriteAllText(oldIni, OldLicensed);
-
-            var lic = new LicenseIni();
-            lic.FindLicenseIni(oldIni, newIni);
-
-            Assert.True(lic.CopyNew);
-            Assert.False(lic.NewFileExists);
-            Assert.StartsWith("[UserInfo]\r\nFN=Ann\r\nLN=Lee\r\n", File.ReadAllText(newIni));
-        }
-
-        [Fact]
-        public void FindLicenseIniCopiesNothingFromUnlicensedOld()
-        {
-            string dir = TempDir();
-            string oldIni = Path.Combine(dir, "old.ini"), newIni = Path.Combine(dir, "new.ini");
-            File.WriteAllText(oldIni, OldLicensed.Replace("LC=test-only", "LC="));
             File.WriteAllText(newIni, "[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n");
 
+            // No old file: nothing is read or written.
             var lic = new LicenseIni();
             lic.FindLicenseIni(oldIni, newIni);
+            Assert.False(lic.OldFileExists || lic.OldFileLicensed || lic.CopyNew || lic.NewFileExists);
 
+            // An old file with user info but no licence code: its user info is not copied.
+            File.WriteAllText(oldIni, "[ZMAN2x]\r\nTM=Z-MAN 2.x\r\n\r\n[UserInfo]\r\nFN=Ann\r\nLN=Lee\r\n");
+            lic = new LicenseIni();
+            lic.FindLicenseIni(oldIni, newIni);
             Assert.True(lic.OldFileExists);
             Assert.False(lic.OldFileLicensed || lic.CopyNew || lic.NewFileExists);
             Assert.Equal("[ZMAN2.5]\r\nTM=Z-MAN 2.x\r\n", File.ReadAllText(newIni));

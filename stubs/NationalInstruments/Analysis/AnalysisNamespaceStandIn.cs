@@ -1,8 +1,0 @@
-// Stand-in for the National Instruments namespace NationalInstruments.Analysis. The SolraTor code imports it but
-// uses nothing from it; this one type only makes the namespace exist so the using compiles.
-namespace NationalInstruments.Analysis
-{
-    public static class AnalysisNamespaceStandIn
-    {
-    }
-}
