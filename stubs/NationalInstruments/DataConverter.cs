@@ -1,8 +1,6 @@
 // Stand-in for the National Instruments value converter (NationalInstruments.DataConverter), written from what the
-// SolraTor code calls: Convert(TimeSpan, typeof(double)) gives the total seconds; other values go through
-// System.Convert.
+// SolraTor code calls: Convert(TimeSpan, typeof(double)) gives the total seconds.
 using System;
-using System.Globalization;
 
 namespace NationalInstruments
 {
@@ -10,9 +8,7 @@ namespace NationalInstruments
     {
         public static object Convert(object value, Type targetType)
         {
-            if (value is TimeSpan && targetType == typeof(double))
-                return ((TimeSpan)value).TotalSeconds;
-            return System.Convert.ChangeType(value, targetType, CultureInfo.InvariantCulture);
+            return ((TimeSpan)value).TotalSeconds;
         }
     }
 }

@@ -15,12 +15,10 @@ namespace NationalInstruments.UI
 
     public class FormatString
     {
-        public FormatStringMode Mode { get; set; }
         public string Format { get; set; }
 
         public FormatString(FormatStringMode mode, string format)
         {
-            Mode = mode;
             Format = format;
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the ComponentOne FlexGrid enumerations (C1.Win.C1FlexGrid), holding only the values the SolraTor
-// code names. Apart from CheckEnum, NodeTypeEnum, DrawModeEnum, SelectionModeEnum and DrawCellFlags they only
+// code names (0, where unnamed, is the default of a grid that sets none). Apart from CheckEnum, NodeTypeEnum, DrawModeEnum, SelectionModeEnum and DrawCellFlags they only
 // keep an appearance setting.
 using System;
 
@@ -12,18 +12,18 @@ namespace C1.Win.C1FlexGrid
     public enum NodeTypeEnum { LastChild }
 
     /// <summary>Row highlights the whole row range from Row to RowSel.</summary>
-    public enum SelectionModeEnum { Default, Row }
+    public enum SelectionModeEnum { Row = 1 }
 
-    public enum ScrollFlags { None, AlwaysVisible }
+    public enum ScrollFlags { AlwaysVisible = 1 }
 
-    public enum VisualStyle { Custom, Office2010Blue, Office2010Silver }
+    public enum VisualStyle { Office2010Blue = 1, Office2010Silver }
 
     /// <summary>OwnerDraw raises OwnerDrawCell for every cell painted.</summary>
-    public enum DrawModeEnum { Normal, OwnerDraw }
+    public enum DrawModeEnum { OwnerDraw = 1 }
 
-    public enum FocusRectEnum { Light, None }
+    public enum FocusRectEnum { None = 1 }
 
-    public enum ShowButtonsEnum { WithFocus, Always }
+    public enum ShowButtonsEnum { Always = 1 }
 
     /// <summary>Parts of a cell OwnerDrawCellEventArgs.DrawCell paints.</summary>
     [Flags]

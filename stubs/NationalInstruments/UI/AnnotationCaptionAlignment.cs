@@ -7,12 +7,9 @@ namespace NationalInstruments.UI
     {
         public AnnotationCaptionAlignment(BoundsAlignment alignment, float xOffset, float yOffset)
         {
-            Alignment = alignment;
             XOffset = xOffset;
             YOffset = yOffset;
         }
-
-        public BoundsAlignment Alignment { get; }
 
         public float XOffset { get; }
 

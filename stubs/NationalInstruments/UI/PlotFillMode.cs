@@ -4,7 +4,6 @@ namespace NationalInstruments.UI
 {
     public enum PlotFillMode
     {
-        None,
-        Fill,
+        Fill = 1,
     }
 }

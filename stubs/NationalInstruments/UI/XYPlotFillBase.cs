@@ -4,7 +4,6 @@ namespace NationalInstruments.UI
 {
     public enum XYPlotFillBase
     {
-        None,
-        Plot,
+        Plot = 1,
     }
 }
