@@ -2,7 +2,6 @@
 # Builds SolraTor.sln and runs the xunit tests under Mono and Xvfb.
 set -uo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 dotnet build SolraTor.sln -c Debug -nologo -v q || exit 1
 pkgs=$(dotnet nuget locals global-packages --list | grep '^global-packages:' | sed 's/^global-packages: *//')
 runner="${pkgs%/}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

@@ -803,11 +803,17 @@ namespace SolraTor
                 if (frm != null)
                 {
                     frm.MdiParent = this;
-                    // No channel runs in this program, so the check finds none and the save goes ahead.
-                    frm.CheckSchFile += (s, ev) => { ev.ApplyChList = SchFileModify.CheckSchFile(s, null, ev.SchFile); ev.SaveOk = ev.ApplyChList != null; };
+                    frm.CheckSchFile += new FormScheduleBase.OwnerEventHandler(ScheduleEditor_CheckSchFile);
                     frm.Show();
                 }
             }
+        }
+
+        private void ScheduleEditor_CheckSchFile(object sender, seEventArgs e)
+        {
+            // No channel runs in this program, so the check finds none and the save goes ahead.
+            e.ApplyChList = SchFileModify.CheckSchFile(sender, null, e.SchFile);
+            e.SaveOk = e.ApplyChList != null;
         }
 
         private void eisGraphToolStripMenuItem_Click(object sender, EventArgs e)

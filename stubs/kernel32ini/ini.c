@@ -4,8 +4,9 @@
  * have no kernel32; ZMANUtility.dll.config maps the DllImport to this library under Mono.
  * The DllImports give no CharSet, so strings come as ANSI char* (UTF-8 under Mono).
  * Section and key names match without regard to case; values are trimmed of blanks.
- * Backslashes in a file name are path separators, as on Windows (a drive letter stays a folder name,
- * as Mono's MONO_IOMAP leaves it for the library's own File.Exists calls).
+ * Backslashes in a file name are path separators, as on Windows: C:\A\b.ini is the file C:/A/b.ini below
+ * the working folder, the drive letter being a folder name. (Mono's own File calls keep a backslash as part
+ * of the name.)
  */
 #include <ctype.h>
 #include <stdio.h>
