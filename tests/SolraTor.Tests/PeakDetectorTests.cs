@@ -57,9 +57,9 @@ namespace SolraTor.Tests
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         }
 
-        static string WriteCv(string dir)
+        static string WriteCv(string dir, double start = 0)
         {
-            string fn = Path.Combine(dir, "cv.wrd");
+            string fn = Path.Combine(dir, "cv" + start + ".wrd");
             var seq = new SeqDataSet("cv.seq", null);
             seq.SeqDataList.Add(new SeqData { Type = eSeqType.CCCC, Report = new TestReport { Name = "cv" } });
             var w = new DataFileWriter();
@@ -71,7 +71,7 @@ namespace SolraTor.Tests
                 double t = Dt * (k + 1);
                 w.WriteData(new UnitRawData
                 {
-                    TestTime = TimeSpan.FromSeconds(t), CycleIndex = k / (2 * PerSweep), StepIndex = (k / PerSweep) % 2 + 1,
+                    TestTime = TimeSpan.FromSeconds(start + t), CycleIndex = k / (2 * PerSweep), StepIndex = (k / PerSweep) % 2 + 1,
                     TotalStep = k / PerSweep + 1, IRangeString = "10mA", Voltage = V(t), Current = I(t),
                 });
             }
@@ -239,6 +239,12 @@ namespace SolraTor.Tests
                         Assert.Equal(V(t), d.Voltage, 4);
                         Assert.InRange(d.Current - I(t), -2e-5, 2e-5);
                     }
+
+                // A recording that starts at 1000 s is resampled over its own 32 s into the same two cycles.
+                s.Open(WriteCv(s.Dir, 1000));
+                var cycles = s.F<ListBox>("lbCycleList").Items.Cast<AnData>().ToList();
+                Assert.Equal(2, cycles.Count);
+                Assert.All(cycles, c => Assert.InRange(c.DataList.Count, 2 * PerSweep - 2, 2 * PerSweep + 2));
             }
         }
 

@@ -87,7 +87,7 @@ namespace DataManager.Analysis
         bool _opened = false;
 
         /// <summary>
-        /// Last test time of each cycle and of each step run, in the data's own time. GetCycNo and
+        /// Last test time of each cycle and of each step run, on the resampled time axis. GetCycNo and
         /// GetStepNo map a time to a number through them.
         /// </summary>
         Dictionary<int, double> _cycLastTimeDict;
@@ -385,6 +385,11 @@ namespace DataManager.Analysis
                 double xdt = xlist[0] - xp;
                 for (int i = 0; i < xlist.Count; i++)
                     xlist[i] = xlist[i] - xdt;
+                maxX = maxX - xdt;
+                foreach (int k in dictcti.Keys.ToList())
+                    dictcti[k] = dictcti[k] - xdt;
+                foreach (int k in dictsti.Keys.ToList())
+                    dictsti[k] = dictsti[k] - xdt;
                 _cycAnDataList.Clear();
                 int cf = -1;
                 while (xp < maxX)
@@ -681,7 +686,7 @@ namespace DataManager.Analysis
         /// <summary>
         /// Estimates the sample spacing as the gap between the first two records of the first cycle
         /// that has more than one record. Example: test times 12.30 s and 12.40 s give 0.1. Falls
-        /// back to 0.01 when no cycle has two records.
+        /// back to 0.01 when no cycle has two records or those two records share a time.
         /// </summary>
         double CalcDeltaT(List<UnitReportGeneralData> urgdlist)
         {
@@ -710,7 +715,7 @@ namespace DataManager.Analysis
             if (fst != null)
             {
                 double[] xd = fst.Select(t => (double)DataConverter.Convert(t.TestTime, typeof(double))).ToArray();
-                if (xd.Length > 1)
+                if (xd.Length > 1 && xd[1] != xd[0])
                     deltat = Math.Abs(xd[1] - xd[0]);
             }
             return deltat;
@@ -1491,7 +1496,7 @@ namespace DataManager.Analysis
                 scPlotCV.PlotXY(dataList.Select(x => x.Time).ToArray(), z4);
 
                 peakDateSet = new PeakDataSet();
-                // The cycle comes from the raw-time cycle map and the segment from the resampled
+                // The cycle comes from the cycle last-time map and the segment from the resampled
                 // segment list. Each is -1 when no entry matches.
                 peakDateSet.PeakData.Cycle = GetCycNo(_cycLastTimeDict, dataList[peakInx].Time);
                 peakDateSet.PeakData.Segment = GetStepNo(dataList[peakInx].Time);
@@ -1798,8 +1803,7 @@ namespace DataManager.Analysis
                 if (lbCycleList.SelectedItems.Count == 1 && _vmode)
                 {
                     AnData cyc = (AnData)lbCycleList.SelectedItems[0];
-                    if (cyc.SegAnDataList != null && cyc.SegAnDataList.Count == 2)
-                        btnDetectArea.Enabled = true;
+                    btnDetectArea.Enabled = cyc.SegAnDataList != null && cyc.SegAnDataList.Count == 2;
                 }
                 else
                     btnDetectArea.Enabled = false;
@@ -2504,7 +2508,8 @@ namespace DataManager.Analysis
                     var area1 = cyc.SegAnDataList[0];
                     var area2 = cyc.SegAnDataList[1];
                     AreaDataSet areaDataset = DetectArea(area1, area2, cyc.Index);
-                    adSetList.Add(areaDataset);
+                    if (areaDataset != null)
+                        adSetList.Add(areaDataset);
                 }
             }
             if (adSetList.Count > 0)
@@ -2572,6 +2577,12 @@ namespace DataManager.Analysis
                 _colorIndex = 0;
                 _peakIndex = 0;
                 var datalist = LoadFile(file, true);
+                if (datalist == null)
+                {
+                    e.Result = new object[] { -2, "An error occurred while reading the file. Contact program manager." };
+                    _reGenSegment = false;
+                    return;
+                }
                 double deltat = SetDeltaT(datalist, false);
 
                 int stat = Interpolration(datalist, deltat, true);
