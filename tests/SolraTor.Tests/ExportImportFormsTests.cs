@@ -102,11 +102,21 @@ namespace SolraTor.Tests
         public void ExportToExcelWritesAWorkbookThatReopens()
         {
             string src = WriteWrd(LantaDorTests.TempFile("b.wrd"));
-            using (var f = ExportForm(Path.Combine(Path.GetDirectoryName(src), "DataExport"), src))
+            // The export runs on a worker thread in a culture that writes a decimal comma.
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                Field<RadioButton>(f, "rbExcel").Checked = true;
-                Field<CheckBox>(f, "chkCycle").Checked = false;
-                Run(f, "tsbtnStartConvert", "bgWorkerConv");
+                using (var f = ExportForm(Path.Combine(Path.GetDirectoryName(src), "DataExport"), src))
+                {
+                    Field<RadioButton>(f, "rbExcel").Checked = true;
+                    Field<CheckBox>(f, "chkCycle").Checked = false;
+                    Run(f, "tsbtnStartConvert", "bgWorkerConv");
+                }
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             }
             Assert.False(File.Exists(Path.ChangeExtension(src, null) + "_CYC.xlsx"));
             using (var doc = SpreadsheetDocument.Open(Path.ChangeExtension(src, null) + "_DC.xlsx", false))

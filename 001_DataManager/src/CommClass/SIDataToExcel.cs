@@ -5,6 +5,7 @@ namespace DataManager.CommClass
     using DocumentFormat.OpenXml.Spreadsheet;
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using LantaDor.Data;
     using SMData = LantaDor.Data.SMData;
@@ -223,20 +224,20 @@ namespace DataManager.CommClass
             List<Cell> cellList = new List<Cell>();
             cellList.Add(this.ConstructCell(dataIdx.ToString(), CellValues.Number));
             // Cycle numbers are shown one higher than stored, so a stored 0 appears as 1.
-            cellList.Add(this.ConstructCell((urcd.CycleNo + 1).ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.ChgQ.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.DChgQ.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.AccQ.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.ChgEgy.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.DChgEgy.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.AccEgy.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.CoulEff.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.EgyEff.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.MaxV.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.ChgLastV.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.DChgLastV.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.ChgQs.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urcd.DChgQs.ToString(), CellValues.Number));
+            cellList.Add(this.ConstructCell((urcd.CycleNo + 1).ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.ChgQ.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.DChgQ.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.AccQ.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.ChgEgy.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.DChgEgy.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.AccEgy.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.CoulEff.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.EgyEff.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.MaxV.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.ChgLastV.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.DChgLastV.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.ChgQs.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urcd.DChgQs.ToString(CultureInfo.InvariantCulture), CellValues.Number));
             return this.AppendRow(sheetName, cellList);
         }
 
@@ -246,20 +247,20 @@ namespace DataManager.CommClass
             List<Cell> cellList = new List<Cell>();
             cellList.Add(this.ConstructCell(dataIdx.ToString(), CellValues.Number));
             // Times are written as total seconds, so 1 min 30 s becomes 90.
-            cellList.Add(this.ConstructCell(urgd.TestTime.TotalSeconds.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell((urgd.CycleNo + 1).ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.CycleTime.TotalSeconds.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell((urgd.StepNo + 1).ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.StepTime.TotalSeconds.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Current.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Voltage.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Auxiliary.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Temperature.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Ocp.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Power.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.Load.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.AccQ.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(urgd.AbsQ.ToString(), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.TestTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell((urgd.CycleNo + 1).ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.CycleTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell((urgd.StepNo + 1).ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.StepTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Current.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Voltage.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Auxiliary.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Temperature.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Ocp.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Power.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.Load.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.AccQ.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(urgd.AbsQ.ToString(CultureInfo.InvariantCulture), CellValues.Number));
             cellList.Add(this.ConstructCell(urgd.Range, CellValues.String));
             return this.AppendRow(sheetName, cellList);
         }
@@ -269,29 +270,29 @@ namespace DataManager.CommClass
             // Column order must match the ColumnEIS headings: 22 cells per row.
             List<Cell> cellList = new List<Cell>();
             cellList.Add(this.ConstructCell(dataIdx.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.TestTime.TotalSeconds.ToString(), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.TestTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
             // FileNo is shown one higher than stored. CycleNo and StepNo below are written as
             // stored.
-            cellList.Add(this.ConstructCell((used.FileNo + 1).ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.FileTime.TotalSeconds.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.CycleNo.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.CycleTime.TotalSeconds.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.StepNo.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.StepTime.TotalSeconds.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Frequency.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Zre.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Zim.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Zmag.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.ZPhase.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Vdc.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Idc.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Vac.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Iac.ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Temperature.ToString(), CellValues.Number));
+            cellList.Add(this.ConstructCell((used.FileNo + 1).ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.FileTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.CycleNo.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.CycleTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.StepNo.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.StepTime.TotalSeconds.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Frequency.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Zre.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Zim.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Zmag.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.ZPhase.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Vdc.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Idc.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Vac.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Iac.ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Temperature.ToString(CultureInfo.InvariantCulture), CellValues.Number));
             // Aux must hold at least three entries, otherwise indexing throws.
-            cellList.Add(this.ConstructCell(used.Aux[0].ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Aux[1].ToString(), CellValues.Number));
-            cellList.Add(this.ConstructCell(used.Aux[2].ToString(), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Aux[0].ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Aux[1].ToString(CultureInfo.InvariantCulture), CellValues.Number));
+            cellList.Add(this.ConstructCell(used.Aux[2].ToString(CultureInfo.InvariantCulture), CellValues.Number));
             cellList.Add(this.ConstructCell(used.Setting.ToString(), CellValues.String));
             return this.AppendRow(sheetName, cellList);
         }
