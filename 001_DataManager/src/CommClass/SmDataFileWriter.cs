@@ -26,7 +26,7 @@ namespace DataManager.CommClass
             try
             {
                 // A missing folder is created first.
-                if (!Directory.Exists(Path.GetDirectoryName(filename)))
+                if (!string.IsNullOrEmpty(Path.GetDirectoryName(filename)) && !Directory.Exists(Path.GetDirectoryName(filename)))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(filename));
                 }
