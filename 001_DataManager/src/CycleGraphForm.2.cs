@@ -197,6 +197,10 @@ namespace DataManager
             for (int idx = 0; idx < c1FlexGridLegend.Nodes.Length; idx++)
             {
                 C1.Win.C1FlexGrid.Node node = c1FlexGridLegend.Nodes[idx];
+                if (node.Row.UserData == null)
+                {
+                    continue;
+                }
                 // Slot 0 of the row record holds the file name, stored there by the earlier load.
                 string filename = (string)((object[])node.Row.UserData)[0];
                 BackgroundWorker bg = new BackgroundWorker();
@@ -209,6 +213,11 @@ namespace DataManager
                 // Passing refresh = true rebuilds only the graph data and keeps the stored
                 // headers.
                 bg.RunWorkerAsync(new object[] { filename, node, GetXAxisComboName(), GetYAxisComboName(), refresh });
+            }
+            if (_BgHashtable.Count == 0)
+            {
+                toolStrip_Top.Enabled = true;
+                toolStrip_Bottom.Enabled = true;
             }
         }
 
@@ -317,7 +326,9 @@ namespace DataManager
                 return;
             }
 
-            object[] result = (object[])e.Result;
+            object[] result = e.Error != null
+                ? new object[] { false, _BgHashtable[sender], 0, e.Error.Message }
+                : (object[])e.Result;
             bool resutl = (bool)result[0];
             var node = (C1.Win.C1FlexGrid.Node)result[1];
             int percent = (int)result[2];
