@@ -102,6 +102,9 @@ namespace DataManager
 
             this.DoubleBuffered = true;
 
+            this._GraphSet = new CommClass.GraphSet();
+            this._GraphSetEx = new CommClass.GraphSetEx(1);
+
             InitGraph();
             InitToolStrip_Bottom();
 
