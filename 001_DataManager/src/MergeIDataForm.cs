@@ -207,11 +207,12 @@ namespace DataManager
                             mdfr.Close();
                             sdfr.Close();
                             dfw.Close();
+                            e.Result = true;
                         }
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
 
         private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -224,7 +225,12 @@ namespace DataManager
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            tsslStatus.Text = string.Format("{0}..(100.0%)", Properties.Resources.done);
+            if (e.Error != null)
+                tsslStatus.Text = e.Error.Message;
+            else if (!(e.Result is bool))
+                tsslStatus.Text = Properties.Resources.Ready;
+            else
+                tsslStatus.Text = string.Format("{0}..(100.0%)", Properties.Resources.done);
         }
 
         //DesignedToTime
