@@ -196,6 +196,7 @@ namespace DataManager
                             dfw.Close();
                         }
                     }
+                    e.Result = true;
                 }
             }
         }
@@ -212,7 +213,15 @@ namespace DataManager
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            tsslStatus.Text = string.Format("{0}..(100.0%)", Properties.Resources.done);
+            if (e.Error != null)
+            {
+                tsslStatus.Text = e.Error.Message;
+                return;
+            }
+            if (!(e.Result is bool))
+                tsslStatus.Text = Properties.Resources.Ready;
+            else
+                tsslStatus.Text = string.Format("{0}..(100.0%)", Properties.Resources.done);
         }
 
         //DesignedToTime
@@ -262,7 +271,7 @@ namespace DataManager
                     else if (idxStep == 1) { _pv = mv; _cv = fv; }
                     else if (idxStep == 2) { _pv = fv; _cv = mv; }
                     // Linear interpolation between the leg's start point and end point.
-                    retUserVal = (_cv - _pv) / (_ct - _pt) * (times - _pt) + _pv;
+                    retUserVal = (_ct == _pt) ? _cv : (_cv - _pv) / (_ct - _pt) * (times - _pt) + _pv;
                     search = false;
                 }
                 else
