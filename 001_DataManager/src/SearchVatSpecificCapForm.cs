@@ -33,6 +33,7 @@ namespace DataManager
 
             DataFileReader reader = new DataFileReader();
             reader.Open(_DataFileName);
+            reader.Close();
 
             Dictionary<int, CycleVData> cycVdataDict = new Dictionary<int, CycleVData>();
 
