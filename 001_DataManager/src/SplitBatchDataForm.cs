@@ -375,6 +375,10 @@ namespace DataManager
                 // throws.
                 result = new object[] { 0, eConvStatus.USERSTOP };
             }
+            else if (e.Error != null)
+            {
+                result = new object[] { 0, eConvStatus.OPENFAILED };
+            }
             else
             {
                 result = (object[])e.Result;
