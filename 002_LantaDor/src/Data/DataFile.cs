@@ -251,7 +251,7 @@ namespace LantaDor.Data
             bool isV = false;
             double v_ir = 0;
 
-            if (_prevStep != urgd.StepNo)
+            if (index == 0 || _prevStep != urgd.StepNo)
             {
                 _newStep = true;
                 _prevStep = urgd.StepNo;
