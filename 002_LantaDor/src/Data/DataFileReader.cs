@@ -610,7 +610,6 @@ namespace LantaDor.Data
                 seqData.Report = tr;
                 seqData.Type = GetSeqType(_WdfBatchSchs[i].mInfo);
 
-                seqDataSet.SeqDataList = new List<SeqData>();
                 seqDataSet.SeqDataList.Add(seqData);
             }
 
@@ -3771,7 +3770,7 @@ namespace LantaDor.Data
 
         public int ReadObject(out UnitRawData urd)
         {
-            urd = (UnitRawData) Read();
+            urd = Read() as UnitRawData;
             if (urd == null) return -1;
             return 0;
         }
@@ -4141,7 +4140,7 @@ namespace LantaDor.Data
 
         public bool OpenRead(string filename)
         {
-            if (Open(filename) == false)
+            if (Open(filename) == false || _IsHeader == false)
             {
                 return false;
             }
