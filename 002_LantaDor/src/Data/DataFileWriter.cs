@@ -46,7 +46,7 @@ namespace LantaDor.Data
         {
             try
             {
-                if(!Directory.Exists(Path.GetDirectoryName(filename)))
+                if(!string.IsNullOrEmpty(Path.GetDirectoryName(filename)) && !Directory.Exists(Path.GetDirectoryName(filename)))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(filename));
                 }
@@ -73,6 +73,7 @@ namespace LantaDor.Data
                 _FileHeader = (DataFileHeader)bf.Deserialize(_FileStream);
                 _BinHeaderPos = _FileStream.Position;
                 DataHeader head = (DataHeader)bf.Deserialize(_FileStream);
+                DataCount = head.DataCount;
                 _DataStartPos = _FileStream.Position;
                 _FileStream.Seek(0, SeekOrigin.End);
             }
