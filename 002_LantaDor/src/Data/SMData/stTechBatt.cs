@@ -457,7 +457,7 @@ namespace LantaDor.Data.SMData
         public stTech_Var FinalP;
 
         //scan rate
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 40)]
+        [MarshalAs(UnmanagedType.Struct)]
         public unsafe fixed float Scanrate[10];
 
         // Entry Dense
