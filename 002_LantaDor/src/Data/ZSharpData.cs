@@ -37,7 +37,7 @@ namespace LantaDor.Data
             // The delimiter is kept so ToLine writes the values back with the same separator.
             _delimiter = GetDelimiter(line);
             String[] d = line.Split(_delimiter);
-            IsData = true;
+            IsData = d.Length >= 3;
             if (d.Length == 3 || d.Length == 4)//Nyquist, Bode Style
             {
                 // An explicit NAN check, since Double.TryParse can accept a NaN text and would
@@ -57,8 +57,8 @@ namespace LantaDor.Data
                 }
                 else return;
             }
-            // Lines with 5 to 10 fields are rejected; fewer than 3 fields leave IsData true with
-            // every value zero.
+            // Lines with 5 to 10 fields are rejected; lines with fewer than 3 fields set IsData
+            // false.
             if (d.Length > 4)//quickview
             {
                 if (d.Length < 11)
