@@ -355,6 +355,25 @@ namespace SolraTor.Tests
         }
 
         [Fact]
+        public void CccvHalvesStopOnTheirOwnCapacityLimit()
+        {
+            foreach (bool half in new[] { true, false })
+                foreach (var first in new[] { TechCCCV.eFirstStep.Charging, TechCCCV.eFirstStep.DisCharging })
+                {
+                    var cyc = new BatCycle { CycCnt = 2 };
+                    cyc.Charging.LimitC = 0.05;
+                    cyc.Charging.LimitCapEnable = cyc.DisCharging.LimitCapEnable = true;
+                    cyc.Charging.LimitCap = 2;
+                    cyc.DisCharging.LimitCap = -1.5;
+                    var tech = new TechCCCV { HalfCycle = half, FirstStep = first, CycleList = new List<BatCycle> { cyc } };
+                    var ah = TechCCCV.ConvertToSchData(tech).SchStepList.SelectMany(st => st.CutOffCondsList).Select(c => c.CutOff1).Where(c => c.Type == eCutoffType.Ah).ToList();
+                    Assert.Equal(half ? 3 : 2, ah.Count);
+                    Assert.All(ah, c => Assert.Equal(eCondition.MoreThan, c.Condition));
+                    Assert.All(ah, c => Assert.Contains(c.Value, new[] { 2.0, 1.5 }));
+                }
+        }
+
+        [Fact]
         public void PolarizationScanHasDelayStepAndEndsTheRun()
         {
             var tech = new TechPOL

@@ -260,7 +260,7 @@ namespace LantaDor.Sequence.Technique.BAT
                                 cutoffcond.CutOff1.Condition = eCondition.MoreThan;
                                 // Capacity limits are passed as magnitudes, so recipe values of
                                 // -1.5 and 1.5 both give a limit of 1.5.
-                                cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].Charging.LimitC);
+                                cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].Charging.LimitCap);
                                 cutoffcond.And2 = false;
                                 stp.CutOffCondsList.Add(cutoffcond);
                             }
@@ -751,7 +751,7 @@ namespace LantaDor.Sequence.Technique.BAT
                             cutoffcond.TurnStep = nextStep;
                             cutoffcond.CutOff1.Type = eCutoffType.Ah;
                             cutoffcond.CutOff1.Condition = eCondition.MoreThan;
-                            cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].Charging.LimitC);
+                            cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].Charging.LimitCap);
                             cutoffcond.And2 = false;
                             stp.CutOffCondsList.Add(cutoffcond);
                         }
@@ -867,7 +867,7 @@ namespace LantaDor.Sequence.Technique.BAT
                             cutoffcond = new CutOffConds(false);
                             cutoffcond.TurnStep = nextStep;
                             cutoffcond.CutOff1.Type = eCutoffType.Ah;
-                            cutoffcond.CutOff1.Condition = eCondition.LessThan;
+                            cutoffcond.CutOff1.Condition = eCondition.MoreThan;
                             cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].DisCharging.LimitCap);
                             cutoffcond.And2 = false;
                             stp.CutOffCondsList.Add(cutoffcond);
@@ -1002,7 +1002,7 @@ namespace LantaDor.Sequence.Technique.BAT
                             cutoffcond.TurnStep = nextStep;
                             cutoffcond.CutOff1.Type = eCutoffType.Ah;
                             cutoffcond.CutOff1.Condition = eCondition.MoreThan;
-                            cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].Charging.LimitC);
+                            cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].Charging.LimitCap);
                             cutoffcond.And2 = false;
                             stp.CutOffCondsList.Add(cutoffcond);
                         }
@@ -1118,7 +1118,7 @@ namespace LantaDor.Sequence.Technique.BAT
                             cutoffcond = new CutOffConds(false);
                             cutoffcond.TurnStep = nextStep;
                             cutoffcond.CutOff1.Type = eCutoffType.Ah;
-                            cutoffcond.CutOff1.Condition = eCondition.LessThan;
+                            cutoffcond.CutOff1.Condition = eCondition.MoreThan;
                             cutoffcond.CutOff1.Value = Math.Abs(tech.CycleList[i].DisCharging.LimitCap);
                             cutoffcond.And2 = false;
                             stp.CutOffCondsList.Add(cutoffcond);
