@@ -82,7 +82,7 @@ namespace LantaDor.Sequence.Technique.BAT
 				condition.TurnStep = "Next Step";
 				condition.CutOff1.Type = eCutoffType.StepTime;
 				condition.CutOff1.Condition = eCondition.MoreThan;
-				condition.CutOff1.TimeValue = techSCV.InitialDelay.Duration;
+				condition.CutOff1.TimeValue = techSCV.Deposition.Duration;
 				step.CutOffCondsList.Add(condition);
 
 				schdata.SchStepList.Add(step);
