@@ -111,9 +111,7 @@ namespace LantaDor.Sequence.Technique.EAS
                 cutOffConds.TurnStep = "Next Step";
                 cutOffConds.CutOff1.Type = eCutoffType.StepTime;
                 cutOffConds.CutOff1.Condition = eCondition.MoreThan;
-                // Deposition time is taken from InitialDelay.Duration, not from a Deposition
-                // field.
-                cutOffConds.CutOff1.TimeValue = techECA.InitialDelay.Duration;
+                cutOffConds.CutOff1.TimeValue = techECA.Deposition.Duration;
                 schStep.CutOffCondsList.Add(cutOffConds);
 
                 schData.SchStepList.Add(schStep);
