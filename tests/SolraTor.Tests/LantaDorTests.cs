@@ -398,7 +398,7 @@ namespace SolraTor.Tests
         {
             var tech = new TechLSV
             {
-                InitialDelay = new InitialDelay { Duration = TimeSpan.FromSeconds(5) }, Deposition = new Deposition { Enable = true, Potential = 0.1 },
+                InitialDelay = new InitialDelay(), Deposition = new Deposition { Enable = true, Potential = 0.1, Duration = TimeSpan.FromSeconds(5) },
                 QuietTime = TimeSpan.FromSeconds(2), InitPotential = 0, FinalPotential = 1, ScanRate = 10, SamplePeriod = 0.001, LimitCurrent = 0.02,
             };
             var steps = LantaDor.Sequence.Technique.EAS.TechLSV.ConvertToSchData(tech).SchStepList;

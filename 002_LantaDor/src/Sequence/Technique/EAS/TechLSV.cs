@@ -85,9 +85,7 @@ namespace LantaDor.Sequence.Technique.EAS
                 cutOffCond.TurnStep = "Next Step";
                 cutOffCond.CutOff1.Type = eCutoffType.StepTime;
                 cutOffCond.CutOff1.Condition = eCondition.MoreThan;
-                // The deposition step ends on InitialDelay.Duration, not on a Deposition field, so
-                // its length follows the delay setting even when the delay step itself is off.
-                cutOffCond.CutOff1.TimeValue = techLsv.InitialDelay.Duration;
+                cutOffCond.CutOff1.TimeValue = techLsv.Deposition.Duration;
                 schStep.CutOffCondsList.Add(cutOffCond);
                 schData.SchStepList.Add(schStep);
                 stepIndex++;
@@ -147,9 +145,9 @@ namespace LantaDor.Sequence.Technique.EAS
             schStep.SampCondList[0].Type = eSampType.Time;
             // The period in seconds is SamplePeriod divided by ScanRate in V/s, then converted to
             // 100 ns ticks. With SamplePeriod 0.001 and ScanRate 10 mV/s this gives 0.1 s. A zero
-            // ScanRate divides to infinity or NaN before the cast, and a negative rate gives a
-            // negative period.
-            schStep.SampCondList[0].TimeValue = TimeSpan.FromTicks((long)(techLsv.SamplePeriod / (techLsv.ScanRate / 1000) * 10000000));
+            // ScanRate divides to infinity or NaN before the cast, and a negative rate is taken by
+            // its magnitude, as for ScanValue.
+            schStep.SampCondList[0].TimeValue = TimeSpan.FromTicks((long)(techLsv.SamplePeriod / (Math.Abs(techLsv.ScanRate) / 1000) * 10000000));
             schStep.SampCondList[1].Enable = false;
             schStep.SampCondList[2].Enable = false;
             schStep.SampCondList[3].Enable = false;
