@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace ExtData
 {
@@ -164,11 +165,11 @@ namespace ExtData
             // in either case.
             if (this.ValueType == typeof(double))
             {
-                this.Data.Add(double.Parse(data));
+                this.Data.Add(double.Parse(data, CultureInfo.InvariantCulture));
             }
             else if (this.ValueType == typeof(float))
             {
-                this.Data.Add(float.Parse(data));
+                this.Data.Add(float.Parse(data, CultureInfo.InvariantCulture));
             }
             else if (this.ValueType == typeof(byte))
             {
@@ -214,7 +215,7 @@ namespace ExtData
         {
             data = data.Replace(',', '.');
 
-            this.Data.Add(double.Parse(data));
+            this.Data.Add(double.Parse(data, CultureInfo.InvariantCulture));
         }
 
         public void AddDblData(double data)
