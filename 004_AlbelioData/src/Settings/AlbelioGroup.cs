@@ -40,6 +40,7 @@ namespace AlbelioData.Settings
       {
         fs = System.IO.File.Open ( filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read );
         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ();
+        bf.Binder = new GroupBinder ();
 
         AlbelioGroup = (AlbelioGroup)bf.Deserialize ( fs );
 
@@ -64,6 +65,19 @@ namespace AlbelioData.Settings
       catch ( Exception ) { return false; }
 
       return true;
+    }
+
+    private sealed class GroupBinder : System.Runtime.Serialization.SerializationBinder
+    {
+      public override Type BindToType ( string assemblyName, string typeName )
+      {
+        if ( typeName == typeof ( AlbelioGroup ).FullName ) return typeof ( AlbelioGroup );
+        if ( typeName == typeof ( Group ).FullName ) return typeof ( Group );
+        if ( typeName == typeof ( Group ).FullName + "[]" ) return typeof ( Group[] );
+        if ( typeName.StartsWith ( "System.Collections.Generic.List`1[[" + typeof ( Group ).FullName + ",", StringComparison.Ordinal ) ) return typeof ( List<Group> );
+        if ( typeName.StartsWith ( "System.Collections.Generic.List`1[[System.Int32,", StringComparison.Ordinal ) ) return typeof ( List<int> );
+        throw new System.Runtime.Serialization.SerializationException ( "Unexpected type: " + typeName );
+      }
     }
   }
 
