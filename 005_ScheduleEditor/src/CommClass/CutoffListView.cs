@@ -127,6 +127,13 @@ namespace ScheduleEditor.CommClass
             // with the row dictionary so that no control from the previous list stays on screen or
             // keeps its handlers attached.
             _CutoffListGrid.Controls.Clear();
+            foreach (List<HostedControl> hosts in _RowCtrlDict.Values)
+            {
+                foreach (HostedControl host in hosts)
+                {
+                    host._Ctrl.Dispose();
+                }
+            }
             _RowCtrlDict.Clear();
 
             // BeginUpdate and EndUpdate surround the whole rebuild. Without them the grid would
@@ -1052,6 +1059,7 @@ namespace ScheduleEditor.CommClass
             // The selected index is cast straight to the enum, which relies on the item order
             // matching eCutoffType.
             cutoff.CutOff1.Type = (eCutoffType)comboBox.SelectedIndex;
+            cbType1_SelectedIndexChanged(sender, e);
 
             if (UpdateStep != null)
             {
@@ -1074,8 +1082,8 @@ namespace ScheduleEditor.CommClass
             MultiTextBox tbDeltat = (MultiTextBox)tag[5];
 
             // This handler reads the model's type, not the combo's. On a user change it runs
-            // before SelectionChangeCommitted stores the new type, so it applies the old type. A
-            // changed type is only reflected after the next row rebuild.
+            // before SelectionChangeCommitted stores the new type, so it applies the old type.
+            // SelectionChangeCommitted then calls it again to apply the new type.
             tbValue.TextBoxType = GetValueTextBoxType(cutoff.CutOff1.Type);
             tbDeltat.TextBoxType = GetDeltatTextBoxType(cutoff.CutOff1.Type);
             // For NONE and COMM this is null, which leaves the button with no image.
@@ -1112,6 +1120,7 @@ namespace ScheduleEditor.CommClass
 
             // Same index-to-enum cast as for the first condition.
             cutoff.CutOff2.Type = (eCutoffType)comboBox.SelectedIndex;
+            cbType2_SelectedIndexChanged(sender, e);
 
             if (UpdateStep != null)
             {
