@@ -436,6 +436,7 @@ namespace ScheduleEditor.CommClass
             // Cloned at each paste so that no two steps ever share the same cutoff objects.
             List<CutOffConds> cutofflist = CoSerialize.Clone<List<CutOffConds>>(_CopyCutoffList);
             _StepList[_SelIndex].CutOffCondsList = cutofflist;
+            UpdateStep();
             if (ChangedStep != null)
             {
                 ChangedStep(this, new EventArgs());
