@@ -302,8 +302,8 @@ namespace ScheduleEditor
         }
 
         /// <summary>
-        /// Fills the control-type combo. UpdateControl selects an item by using (int)eCtrlType as
-        /// the combo index, so the order of these items must match the numeric order of eCtrlType.
+        /// Fills the control-type combo. UpdateControl selects the item whose Type matches the
+        /// step's control type.
         /// </summary>
         private void CtrlTypeComboInit()
         {
@@ -1303,18 +1303,23 @@ namespace ScheduleEditor
         }
 
         /// <summary>
-        /// Shows a control in the panel. With type=true the combo is set from the enum value used
-        /// as an index. If that index does not exist, nothing else is shown.
+        /// Shows a control in the panel. With type=true the combo is set to the item whose Type
+        /// matches. If no item matches, nothing else is shown.
         /// </summary>
         private void UpdateControl(LantaDor.Sequence.Schedule.Control control, bool type = true)
         {
             if (type)
             {
-                if (this.cbCtrlType.Items.Count > (int)control.Type)
+                int nTypeIndex = -1;
+                for (int i = 0; i < this.cbCtrlType.Items.Count; i++)
+                {
+                    if (((CtrlTypeItem.CtrlTypeBase)this.cbCtrlType.Items[i]).Type == control.Type) { nTypeIndex = i; break; }
+                }
+                if (nTypeIndex >= 0)
                 {
                     // Setting the index raises SelectedIndexChanged, which rebuilds the option
                     // combos before the values below are put in.
-                    this.cbCtrlType.SelectedIndex = (int)control.Type;
+                    this.cbCtrlType.SelectedIndex = nTypeIndex;
                 }
                 else
                 {
