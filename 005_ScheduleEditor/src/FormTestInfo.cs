@@ -6,6 +6,7 @@ namespace ScheduleEditor
     public partial class FormTestInfo : Form
     {
         LantaDor.Sequence.TestReport _TestReport;
+        Boolean _SaveFailed;
 
         public FormTestInfo(LantaDor.Sequence.TestReport testinfo, int langidx, Boolean viewmode = false)
         {
@@ -113,10 +114,12 @@ namespace ScheduleEditor
         /// </summary>
         private void Save()
         {
+            _SaveFailed = false;
             try
             {
                 //#2.4.6_0046 CellCapacity조건 Tracking시스템 변경
                 double cellCapacity = CommClass.seStatic.unitQ == 0 ? text_CellCapacity.Value / 1000 : text_CellCapacity.Value / 3600;
+                int skipCount = int.Parse(text_skip.Text);
 
                 _TestReport.Name = text_Name.Text;
                 _TestReport.CellType = text_CellType.Text;
@@ -127,7 +130,7 @@ namespace ScheduleEditor
                 _TestReport.Memo = rich_Memo.Text;
 
                 //안전조건
-                _TestReport.SkipCount = int.Parse(text_skip.Text);
+                _TestReport.SkipCount = skipCount;
 
                 //오류조건 사용자 입력 값
                 _TestReport.CurrentMin = text_MinCurrent.Value;
@@ -167,6 +170,7 @@ namespace ScheduleEditor
             }
             catch (Exception ex)
             {
+                _SaveFailed = true;
                 MessageBox.Show("Scheduleeditor_TestInfo.cs_Save()_" + ex.ToString(), CommClass.seStatic.msgBoxCaption);
             }
         }
@@ -175,6 +179,8 @@ namespace ScheduleEditor
         private void btn_save_Click(object sender, EventArgs e)
         {
             Save();
+            if (_SaveFailed)
+                return;
             this.Close();
         }
 
