@@ -476,7 +476,7 @@ namespace ScheduleEditor.TechForm.Electroanalytical
 			this.s1TB_QuietTime.Name = "s1TB_QuietTime";
 			this.s1TB_QuietTime.SIPoint = 2;
 			this.s1TB_QuietTime.TextBoxType = CommonLib.MultiTextBox.eTextBoxType.TimeSpan;
-			this.s1TB_QuietTime.TextType = CommonLib.MultiTextBox.eTextType.Double;
+			this.s1TB_QuietTime.TextType = CommonLib.MultiTextBox.eTextType.Time;
 			this.s1TB_QuietTime.TimeMax = System.TimeSpan.Parse("10675199.02:48:05.4775807");
 			this.s1TB_QuietTime.TimeMin = System.TimeSpan.Parse("00:00:00");
 			this.s1TB_QuietTime.TimeValue = System.TimeSpan.Parse("00:00:00");
