@@ -524,6 +524,7 @@ namespace ScheduleEditor.TechForm.Energy
                 BatCycle cycle = (BatCycle)row.UserData;
                 cycle.DisCharging.LimitTimeEnable = chkDischgLimitTimeEnable.Checked;
                 RefreshRow(row);
+                Changed();
             }
         }
 
@@ -625,6 +626,7 @@ namespace ScheduleEditor.TechForm.Energy
                 BatCycle cycle = (BatCycle)row.UserData;
                 cycle.Charging.LimitTimeEnable = chkChgLimitTimeEnable.Checked;
                 RefreshRow(row);
+                Changed();
             }
         }
 
