@@ -1115,6 +1115,7 @@ namespace ScheduleEditor.TechForm.Energy
                 Row r = c1FlexGridCycList.Rows[c1FlexGridCycList.Row];
                 BatCycle cycle = (BatCycle)r.UserData;
                 cycle.Charging.LimitVoltEnable = chkChgMaxV.Checked;
+                cycle.Charging.CutoffVEnable = chkChgCutoffV.Checked;
 
                 RefreshRow(r);
                 Changed();
