@@ -575,6 +575,7 @@ namespace ScheduleEditor.TechForm.Energy
             resources.ApplyResources(this.cbMidPotOption, "cbMidPotOption");
             this.cbMidPotOption.Name = "cbMidPotOption";
             this.cbMidPotOption.SelectionChangeCommitted += new System.EventHandler(this.Data_Changed);
+            this.cbMidPotOption.SelectionChangeCommitted += new System.EventHandler(this.cbPotOption_SelectionChangeCommitted);
             // 
             // cbFinalPotOption
             // 
@@ -583,6 +584,7 @@ namespace ScheduleEditor.TechForm.Energy
             resources.ApplyResources(this.cbFinalPotOption, "cbFinalPotOption");
             this.cbFinalPotOption.Name = "cbFinalPotOption";
             this.cbFinalPotOption.SelectionChangeCommitted += new System.EventHandler(this.Data_Changed);
+            this.cbFinalPotOption.SelectionChangeCommitted += new System.EventHandler(this.cbPotOption_SelectionChangeCommitted);
             // 
             // tbStepPot
             // 
@@ -618,6 +620,7 @@ namespace ScheduleEditor.TechForm.Energy
             resources.ApplyResources(this.cbInitPotOption, "cbInitPotOption");
             this.cbInitPotOption.Name = "cbInitPotOption";
             this.cbInitPotOption.SelectionChangeCommitted += new System.EventHandler(this.Data_Changed);
+            this.cbInitPotOption.SelectionChangeCommitted += new System.EventHandler(this.cbPotOption_SelectionChangeCommitted);
             // 
             // label8
             // 
