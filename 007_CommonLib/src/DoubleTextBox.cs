@@ -195,6 +195,7 @@ namespace CommonLib
                 }
                 else
                 {
+                    _BackupText = new FormatString(FormatStringMode.Standard, this._Format).FormatDouble(this._Value) + this._UnitString;
                     this.Text = _BackupText;
                     ToolTip tipToolTip = new ToolTip();
                     tipToolTip.Show("ex) 1u, 1.0, 1e3", this, 0, this.Height, 3000);
@@ -341,7 +342,8 @@ namespace CommonLib
                 }
                 else
                 {
-                    // Restores the last accepted text from Tag.
+                    // Restores the text of the current Value through Tag.
+                    this.Tag = CoTypeString.DoubleToString(this._Value, 4);
                     this.Text = (string)this.Tag;
                     ToolTip tipToolTip = new ToolTip();
                     tipToolTip.Show("ex) 1u, 1.0, 1e3", this, 0, this.Height, 3000);
