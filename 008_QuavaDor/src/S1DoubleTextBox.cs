@@ -187,9 +187,9 @@ namespace QuavaDor
             }
             else
             {
-                // Tag is written only by a parse here, not by the Value setter, so this restores
-                // the last typed entry that was accepted.
-                textBox1.Text = (string)textBox1.Tag;
+                // Restores the current Value, whether it came from an accepted entry or the
+                // Value setter.
+                textBox1.Text = string.Format(_Format, _Value);
 
                 ToolTip toolTip = new ToolTip();
                 toolTip.Show("ex) 1u, 1.0, 1e3", textBox1, 0, textBox1.Height, 3000);
