@@ -90,9 +90,7 @@ namespace LantaDor.Sequence.Technique.BAT
                 cutOffCondition.TurnStep = "Next Step";
                 cutOffCondition.CutOff1.Type = eCutoffType.StepTime;
                 cutOffCondition.CutOff1.Condition = eCondition.MoreThan;
-                // The deposition hold ends on InitialDelay.Duration, not on any deposition
-                // setting.
-                cutOffCondition.CutOff1.TimeValue = techCV.InitialDelay.Duration;
+                cutOffCondition.CutOff1.TimeValue = techCV.Deposition.Duration;
                 step.CutOffCondsList.Add(cutOffCondition);
                 #endregion
 
