@@ -103,8 +103,7 @@ namespace LantaDor.Sequence.Technique.EAS
                 cutOffConds.TurnStep = "Next Step";
                 cutOffConds.CutOff1.Type = eCutoffType.StepTime;
                 cutOffConds.CutOff1.Condition = eCondition.MoreThan;
-                // Deposition lasts InitialDelay.Duration, the same as the wait step.
-                cutOffConds.CutOff1.TimeValue = techECC.InitialDelay.Duration;
+                cutOffConds.CutOff1.TimeValue = techECC.Deposition.Duration;
                 schStep.CutOffCondsList.Add(cutOffConds);
 
                 schData.SchStepList.Add(schStep);
