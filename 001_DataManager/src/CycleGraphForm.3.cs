@@ -221,6 +221,10 @@ namespace DataManager
 
                         foreach (C1.Win.C1FlexGrid.Node node in c1FlexGridLegend.Nodes)
                         {
+                            if (node.Row.UserData == null)
+                            {
+                                continue;
+                            }
                             // Each node here is cast as a file row whose UserData is an object
                             // array with the header at index 1; a plot row would fail this cast.
                             DataFileHeader header = (DataFileHeader)((object[])node.Row.UserData)[1];
@@ -248,6 +252,10 @@ namespace DataManager
 
                             foreach (C1.Win.C1FlexGrid.Node node in c1FlexGridLegend.Nodes)
                             {
+                                if (node.Row.UserData == null)
+                                {
+                                    continue;
+                                }
                                 DataFileHeader header = (DataFileHeader)((object[])node.Row.UserData)[1];
                                 TestReport report = (header.StartReport != null) ? header.StartReport : (header.SeqDataSet.SeqDataList[0]).Report;
 

@@ -213,8 +213,10 @@ namespace SolraTor.Tests
         [Fact]
         public void AxisChoiceAndSpecificCurrentChangeThePlottedValues()
         {
-            string a = CycleFile("a.wrd", 1, 2);
-            Load(a);
+            // A second file that fails to open stays listed without data while the axes change.
+            string a = CycleFile("a.wrd", 1, 2), bad = Path.Combine(_dir, "bad.wrd");
+            File.WriteAllText(bad, "not a data file");
+            Load(a, bad);
             List<UnitReportCycleData> cycles = FileCycles(a);
 
             // The user picks Dch Wh for Y1.
