@@ -1,5 +1,5 @@
 /*
- * Stand-in for the two kernel32 calls that 006_ZMANUtility (LicenseIni, ZMANINI) declares with
+ * Stand-in for the two kernel32 calls that ZMANUtility (LicenseIni, ZMANINI) declares with
  * [DllImport("kernel32")]: GetPrivateProfileString and WritePrivateProfileString. These machines
  * have no kernel32; ZMANUtility.dll.config maps the DllImport to this library under Mono.
  * The DllImports give no CharSet, so strings come as ANSI char* (UTF-8 under Mono).
