@@ -214,11 +214,8 @@ namespace DataManager
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
-            {
                 tsslStatus.Text = e.Error.Message;
-                return;
-            }
-            if (!(e.Result is bool))
+            else if (!(e.Result is bool))
                 tsslStatus.Text = Properties.Resources.Ready;
             else
                 tsslStatus.Text = string.Format("{0}..(100.0%)", Properties.Resources.done);

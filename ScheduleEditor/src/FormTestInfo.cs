@@ -6,7 +6,6 @@ namespace ScheduleEditor
     public partial class FormTestInfo : Form
     {
         LantaDor.Sequence.TestReport _TestReport;
-        Boolean _SaveFailed;
 
         public FormTestInfo(LantaDor.Sequence.TestReport testinfo, int langidx, Boolean viewmode = false)
         {
@@ -112,9 +111,8 @@ namespace ScheduleEditor
         /// <summary>
         /// Schedule 구분 Information File을 Save한다.
         /// </summary>
-        private void Save()
+        private bool Save()
         {
-            _SaveFailed = false;
             try
             {
                 //#2.4.6_0046 CellCapacity조건 Tracking시스템 변경
@@ -170,16 +168,16 @@ namespace ScheduleEditor
             }
             catch (Exception ex)
             {
-                _SaveFailed = true;
                 MessageBox.Show("Scheduleeditor_TestInfo.cs_Save()_" + ex.ToString(), CommClass.seStatic.msgBoxCaption);
+                return false;
             }
+            return true;
         }
 
         #region Button Click Event
         private void btn_save_Click(object sender, EventArgs e)
         {
-            Save();
-            if (_SaveFailed)
+            if (!Save())
                 return;
             this.Close();
         }
