@@ -282,6 +282,7 @@ namespace AlbelioData
             {
                 fs = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.None);
                 BinaryFormatter f = new BinaryFormatter();
+                f.Binder = new SysConfigBinder();
                 config = (SISysConfig)f.Deserialize(fs);
                 fs.Close();
             }
@@ -296,7 +297,21 @@ namespace AlbelioData
             return config;
         }
 
-
+        // A configuration holds only AlbelioData's own types, their arrays and lists of them.
+        private sealed class SysConfigBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                Type item = type != null && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : type;
+                if (item != null && item.IsArray) item = item.GetElementType();
+                if (item == null || item.Assembly != typeof(SISysConfig).Assembly)
+                {
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+                }
+                return type;
+            }
+        }
 
 
     }

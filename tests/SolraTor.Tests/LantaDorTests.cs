@@ -309,6 +309,29 @@ namespace SolraTor.Tests
             Assert.Null(SeqDataSet.Open(TempFile("none.seq")));
         }
 
+        [Serializable]
+        public class OtherObject : System.Runtime.Serialization.IDeserializationCallback
+        {
+            public static int Built;
+            public void OnDeserialization(object sender) { Built++; }
+        }
+
+        [Fact]
+        public void FilesHoldingAnotherTypeAreRefusedWithoutBuildingIt()
+        {
+            string fn = TempFile("other.wrd");
+            using (var fs = File.Create(fn))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, new OtherObject());
+            OtherObject.Built = 0;
+            var r = new DataFileReader();
+            r.Open(fn);
+            Assert.False(r.IsHeader);
+            r.Close();
+            Assert.Null(SeqDataSet.Open(fn));
+            Assert.Null(AlbelioData.SISysConfig.LoadFromFile(fn));
+            Assert.Equal(0, OtherObject.Built);
+        }
+
         [Fact]
         public void ScheduleSavedBySeqDataSetOpensWithItsTechnique()
         {

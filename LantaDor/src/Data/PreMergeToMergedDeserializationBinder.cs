@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Reflection;
 
@@ -14,7 +15,31 @@ namespace LantaDor.Data
             {
                 assemblyName = ExeAssembly;
             }
-            return Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
+            Type type = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
+            if (type == null || !IsDataType(type))
+            {
+                throw new SerializationException("Unexpected type: " + typeName);
+            }
+            return type;
+        }
+
+        // The files hold LantaDor's own types, the schedule editor's range table, and the plain
+        // values, arrays and lists these are made of. A System.Type is written as a
+        // UnitySerializationHolder.
+        private static bool IsDataType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsDataType(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                return type.GetGenericTypeDefinition() == typeof(List<>) && IsDataType(type.GetGenericArguments()[0]);
+            }
+            return type.Assembly == typeof(PreMergeToMergedDeserializationBinder).Assembly || type.IsPrimitive || type.IsEnum
+                || type == typeof(string) || type == typeof(DateTime) || type == typeof(TimeSpan)
+                || type.FullName == "System.UnitySerializationHolder"
+                || type.FullName == "ScheduleEditor.CommClass.RangeItemSet" || type.FullName == "ScheduleEditor.CommClass.RangeItem";
         }
     }
 }

@@ -79,7 +79,7 @@ namespace LantaDor.Sequence.Schedule
 
 				stream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 BinaryFormatter formatter = new BinaryFormatter();
-                
+                formatter.Binder = new Data.PreMergeToMergedDeserializationBinder();
 				seqdataset = (SeqDataSet)formatter.Deserialize(stream);
 
 				if (seqdataset.Version == null)
