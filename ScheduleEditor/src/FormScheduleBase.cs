@@ -144,6 +144,7 @@ namespace ScheduleEditor
                         };
                         ev.ApplyChList.Add(_Channel);
                         OnAssignSchFile(sender, ev);
+                        Changed(false);
                     }
                     else
                     {
@@ -158,7 +159,6 @@ namespace ScheduleEditor
                 {
                     SaveAs(sender);
                 }
-                Changed(false);
             }
             catch (Exception)
             {
@@ -258,6 +258,10 @@ namespace ScheduleEditor
                         return false;
                     }
                     Save(sender);
+                    if (_ChangedData == false)
+                    {
+                        e.SchFile = _FileName;
+                    }
                 }
                 else if (result != DialogResult.No)
                 {

@@ -70,8 +70,9 @@ namespace SolraTor.Tests
             return SaveFile(name, eSeqType.POL, pol, TechPOL.ConvertToSchData(pol));
         }
 
-        /// <summary>Clicks a button and answers every window it opens with the given action, as a user would.</summary>
-        private void Click(Form editor, Button button, Action<Form> answer = null)
+        /// <summary>Clicks a button and answers every window it opens with the given action, as a user would.
+        /// A message box is closed, or answered with the button named reply where it has one.</summary>
+        private void Click(Form editor, Button button, Action<Form> answer = null, string reply = null)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -81,7 +82,8 @@ namespace SolraTor.Tests
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
                         _messages.Add(string.Join(" ", Controls(f).Select(c => c.Text)) + " " + MonoMessageText(f));
-                        f.Close();
+                        Button b = Controls(f).OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == reply);
+                        if (b != null) b.PerformClick(); else f.Close();
                     }
                     else if (answer != null)
                     {
@@ -93,6 +95,13 @@ namespace SolraTor.Tests
             button.PerformClick();
             timer.Stop();
             timer.Dispose();
+        }
+
+        /// <summary>Types the text into the box and presses Enter.</summary>
+        private static void Enter(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
         }
 
         private static string MonoMessageText(Form f)
@@ -208,8 +217,9 @@ namespace SolraTor.Tests
             using (FormPOLTest frm = new FormPOLTest(path, Open(path), 0, new RangeItemSet(), false))
             {
                 frm.Show();
-                Get<CommonLib.ExpTextBox>(frm, "s1TB_ScanRate").Value = 3.25;
+                Enter(Get<CommonLib.ExpTextBox>(frm, "s1TB_ScanRate"), "3.25");
                 Click(frm, frm.btnSave);
+                Assert.EndsWith("~*", frm.Text);
             }
             Assert.Equal(0.5, ((TechPOL)Open(path).TechData).ScanRate);
         }
@@ -231,6 +241,20 @@ namespace SolraTor.Tests
             Assert.Equal(1.5, ((TechPOL)Open(modified).TechData).ScanRate);
             Assert.Equal(0.5, ((TechPOL)Open(path).TechData).ScanRate);
             Assert.Equal(new List<int> { 2 }, assigned);
+
+            // Apply with unsaved changes, answered Yes, saves first and hands on the file it wrote.
+            TechCCCC cccc = new TechCCCC();
+            seCommon.InitTechCCCC(cccc);
+            string cyc = SaveFile("cycle.cyc", eSeqType.NORMAL, null, TechCCCC.ConvertToSchData(cccc));
+            string applied = null;
+            using (FormSchEditor frm = new FormSchEditor(cyc, new RangeItemSet(), Open(cyc), 0, true, true, false, 2))
+            {
+                frm.ApplySchFile += (s, e) => applied = e.SchFile;
+                frm.Show();
+                Enter(Get<CommonLib.ExpTextBox>(frm, "tbCtrlVal1"), "0.25");
+                Click(frm, Get<Button>(frm, "btnChannelApply"), reply: "Yes");
+            }
+            Assert.Equal(Path.Combine(_dir, "cycle_m.cyc"), applied);
         }
 
         [Fact]

@@ -166,6 +166,7 @@ namespace LantaDor.Data
 			Current = urdata.Current;
 			Voltage = urdata.Voltage;
 			Auxiliary = urdata.Auxiliary;
+			Auxs = urdata.Auxs;
 			Temperature = urdata.Temperature;
 			Ocp = urdata.Ocp;
 			Range = urdata.IRangeString;
